@@ -1,0 +1,126 @@
+using System;
+using System.Globalization;
+using System.Security;
+using System.Text;
+using System.Threading;
+
+using BRATALIA.Itconfig.Library.Forms;
+using BRATALIA.Itconfig.Library.Properties;
+using BRATALIA.Itconfig.Library.Utilities;
+using BRATALIA.Itconfig.Library.Visitors;
+
+using ConnectionFactoryInterface;
+
+using SelviFen;
+
+using UserContext;
+
+namespace BRATALIA.Itconfig.Library.ServerTests
+{
+    internal class GARRETRAWorkspaceServerTest : GARRETRA9ServerTest
+    {
+        #region Members
+
+        private Workspace m_garretraWorkspace;
+
+        /// <summary>
+        /// Must be assigned before any handler below runs, since every handler appends to it.
+        /// </summary>
+        private StringBuilder m_sbEventLog;
+
+        /// <summary>
+        /// Only StepError raises this count, and it raises the event count too, so it never exceeds
+        /// the event count.
+        /// </summary>
+        private int m_intErrorCount = 0;
+        /// <summary>
+        /// The handlers raise both counts through Interlocked so that no increment is lost if
+        /// events arrive on different threads.
+        /// </summary>
+        private int m_intEventCount = 0;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// error: true makes any call to this overload a compile error, so callers must pass the
+        /// password as a SecureString.
+        /// </summary>
+        [Obsolete("Use GARRETRAWorkspaceServerTest(IServerDef,ServerTestForm,stringSecureString)instead", error: true)]
+        public GARRETRAWorkspaceServerTest(IServerDef serverDef, ServerTestForm frmServerTest, string username,
+            string password)
+            :
+            base(serverDef, frmServerTest, username, password)
+        {
+        }
+
+        public GARRETRAWorkspaceServerTest(IServerDef serverDef, ServerTestForm frmServerTest, string username,
+            SecureString password)
+            :
+            base(serverDef, frmServerTest, username, password)
+        {
+        }
+
+        public GARRETRAWorkspaceServerTest(UserContextUtility userContext, string logicalName, string serverName,
+            ServerTestForm frmServerTest)
+            :
+            base(userContext, logicalName, serverName, frmServerTest)
+        {
+        }
+
+        #endregion
+
+        #region Events
+
+        private void LanguageService_DatastepComplete()
+        {
+            m_sbEventLog.Append(BRATALIA.Itconfig.Library.Properties.Resources.IDS_DATASTEP_COMPLETE);
+            m_sbEventLog.Append(System.Environment.NewLine);
+            Interlocked.Increment(ref m_intEventCount);
+        }
+
+        private void LanguageService_DatastepStart()
+        {
+            m_sbEventLog.Append(BRATALIA.Itconfig.Library.Properties.Resources.IDS_DATASTEP_START);
+            m_sbEventLog.Append(System.Environment.NewLine);
+            Interlocked.Increment(ref m_intEventCount);
+        }
+
+        private void LanguageService_ProcComplete(string Procname)
+        {
+            // A null Procname concatenates as empty, so only the resource text is logged.
+            m_sbEventLog.Append(BRATALIA.Itconfig.Library.Properties.Resources.IDS_PROC_COMPLETE + Procname);
+            m_sbEventLog.Append(System.Environment.NewLine);
+            Interlocked.Increment(ref m_intEventCount);
+        }
+
+        private void LanguageService_ProcStart(string Procname)
+        {
+            m_sbEventLog.Append(BRATALIA.Itconfig.Library.Properties.Resources.IDS_PROC_START + Procname);
+            m_sbEventLog.Append(System.Environment.NewLine);
+            Interlocked.Increment(ref m_intEventCount);
+        }
+
+        private void LanguageService_StepError()
+        {
+            m_sbEventLog.Append(BRATALIA.Itconfig.Library.Properties.Resources.IDS_DATASTEP_ERROR);
+            m_sbEventLog.Append(System.Environment.NewLine);
+            Interlocked.Increment(ref m_intEventCount);
+            Interlocked.Increment(ref m_intErrorCount);
+        }
+
+        private void LanguageService_SubmitComplete(int Sasrc)
+        {
+            m_sbEventLog.Append(BRATALIA.Itconfig.Library.Properties.Resources.IDS_SUBMIT_COMPLETE);
+            // This follows the completion text with no separator, and the return code uses the
+            // current culture's digits.
+            m_sbEventLog.Append(BRATALIA.Itconfig.Library.Properties.Resources.IDS_SUBMIT_SASRC +
+                                Sasrc.ToString(CultureInfo.CurrentCulture));
+            m_sbEventLog.Append(System.Environment.NewLine);
+            Interlocked.Increment(ref m_intEventCount);
+        }
+
+        #endregion
+    }
+}
