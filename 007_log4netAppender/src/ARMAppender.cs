@@ -317,10 +317,10 @@ namespace log4net.Appender
             ThreadContext.Properties.Remove("Tran.resp.total_system_cpu");
 
             string tranHandle;
-            // Pops handles until Pop returns null, which happens once this thread's stack is
-            // empty. Each handle is also a property key, so the matching Transaction object is
-            // removed as well. Only the thread that calls Close is cleaned here.
-            while ((tranHandle = (string)ThreadContext.Stacks["Transactions"].Pop()) != null)
+            // Pops handles until Pop returns null or an empty string, which happens once this
+            // thread's stack is empty. Each handle is also a property key, so the matching
+            // Transaction object is removed as well. Only the thread that calls Close is cleaned here.
+            while (!string.IsNullOrEmpty(tranHandle = (string)ThreadContext.Stacks["Transactions"].Pop()))
                 ThreadContext.Properties.Remove(tranHandle);
 
             if (m_agentLoaded)
@@ -412,7 +412,9 @@ namespace log4net.Appender
         protected override void Append(LoggingEvent loggingEvent)
         {
             // Extract transaction operation from first word in rendered message.
-            string operation = loggingEvent.RenderedMessage.Substring(0, loggingEvent.RenderedMessage.IndexOf(" "));
+            // A message with no blank is all verb.
+            int verbEnd = loggingEvent.RenderedMessage.IndexOf(" ");
+            string operation = verbEnd < 0 ? loggingEvent.RenderedMessage : loggingEvent.RenderedMessage.Substring(0, verbEnd);
             operation = operation.ToUpper();
             Transaction tran;
 
