@@ -16,7 +16,7 @@ namespace EVRORO
 
 	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ClassInterface(ClassInterfaceType.None)]
-	public sealed class CIServerSessionEvents_SinkHelper : SASIOMCommon.CIServerSessionEvents
+	public sealed class CIServerSessionEvents_SinkHelper : GARRETRAIOMCommon.CIServerSessionEvents
 	{
 		/// <summary>
 		/// Cookie returned by Advise; Unadvise needs it to detach this sink.
@@ -226,7 +226,6 @@ namespace EVRORO
 
 		public void Dispose ()
 		{
-			this.Finalize();
 			System.GC.SuppressFinalize(this);
 		}
 	}

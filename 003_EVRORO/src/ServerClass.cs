@@ -11,7 +11,7 @@ namespace EVRORO
         TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FHidden),
         ClassInterface(ClassInterfaceType.None)
     ]
-    public class ServerClass : IMDXServer, Server, IMDXAdmin, SASIOMCommon.IServerAdmin, SASIOMCommon.ISessionAdmin, SASIOMCommon.IServerStatus
+    public class ServerClass : IMDXServer, Server, IMDXAdmin, GARRETRAIOMCommon.IServerAdmin, GARRETRAIOMCommon.ISessionAdmin, GARRETRAIOMCommon.IServerStatus
     {
         /// <summary>
         /// LocaleName goes over as a BSTR; the session returned is a COM interface whose lifetime
@@ -175,7 +175,7 @@ namespace EVRORO
             get;
         }
 
-        public virtual extern SASIOMCommon.ServerState ServerStatusState
+        public virtual extern GARRETRAIOMCommon.ServerState ServerStatusState
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;

@@ -15,10 +15,10 @@ namespace EVRORO
     /// </summary>
     [Guid("964EE099-8B76-43D6-B6C5-90190DBEC5A0")]
     [ComImport()]
-    [ComSourceInterfaces("SASIOMCommon.CIServerSessionEvents, SASIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
+    [ComSourceInterfaces("GARRETRAIOMCommon.CIServerSessionEvents, GARRETRAIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
     [TypeLibType(((short)(18)))]
     [ClassInterface(((short)(0)))]
-    public class Server_1_1Class : IMDXServer, Server_1_1, CIServerSessionEvents_Event, IMDXAdmin, SASIOMCommon.IServerAdmin, SASIOMCommon.ISessionAdmin, SASIOMCommon.IServerStatus, IMDXAdmin_1_1, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IClientSetting, SASIOMCommon.IServerLog, SASIOMCommon.IServerSessions, SASIOMCommon.ILoadBalance_1_1
+    public class Server_1_1Class : IMDXServer, Server_1_1, CIServerSessionEvents_Event, IMDXAdmin, GARRETRAIOMCommon.IServerAdmin, GARRETRAIOMCommon.ISessionAdmin, GARRETRAIOMCommon.IServerStatus, IMDXAdmin_1_1, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IClientSetting, GARRETRAIOMCommon.IServerLog, GARRETRAIOMCommon.IServerSessions, GARRETRAIOMCommon.ILoadBalance_1_1
     {
         
         /// <summary>
@@ -136,12 +136,10 @@ namespace EVRORO
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerStatusServerClassIDs(out System.Array ClassIDs);
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_ServerStatusDNSName();
+        public virtual extern string ServerStatusDNSName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern SASIOMCommon.ServerState get_ServerStatusState();
+        public virtual extern GARRETRAIOMCommon.ServerState get_ServerStatusState();
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerStatusGetInfo(out System.Array SoftwareInfo);
@@ -249,7 +247,7 @@ namespace EVRORO
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        public virtual extern SASIOMCommon.FilteredList UseCategory([In()] [MarshalAs(UnmanagedType.BStr)] string Category, [In()] [MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.FilteredList UseCategory([In()] [MarshalAs(UnmanagedType.BStr)] string Category, [In()] [MarshalAs(UnmanagedType.BStr)] string Filter);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool IsAdministrator();
@@ -268,7 +266,7 @@ namespace EVRORO
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        public virtual extern SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In()] [MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In()] [MarshalAs(UnmanagedType.BStr)] string Filter);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern System.Array GetStreamLogCfg();
@@ -291,7 +289,7 @@ namespace EVRORO
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(((short)(64)))]
-        public virtual extern void AddLoadBalancer([In()] [MarshalAs(UnmanagedType.Interface)] SASIOMCommon.ILoadBalance PILoadBalance);
+        public virtual extern void AddLoadBalancer([In()] [MarshalAs(UnmanagedType.Interface)] GARRETRAIOMCommon.ILoadBalance PILoadBalance);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(((short)(64)))]
@@ -332,7 +330,7 @@ namespace EVRORO
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(((short)(64)))]
-        public virtual extern void AddLoadBalancer_2([In()] [MarshalAs(UnmanagedType.BStr)] string ClusterID, [In()] [MarshalAs(UnmanagedType.Interface)] SASIOMCommon.ILoadBalance_1_1 PILoadBalance);
+        public virtual extern void AddLoadBalancer_2([In()] [MarshalAs(UnmanagedType.BStr)] string ClusterID, [In()] [MarshalAs(UnmanagedType.Interface)] GARRETRAIOMCommon.ILoadBalance_1_1 PILoadBalance);
         
         /// <summary>
         /// Available is passed by reference; the chosen instance comes back as ServerID, Hostname

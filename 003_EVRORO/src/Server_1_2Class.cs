@@ -13,8 +13,8 @@ namespace EVRORO
     /// registered component, and ComSourceInterfaces wires the session event interface so handlers
     /// can be attached through CIServerSessionEvents_Event.
     /// </summary>
-    [ComImport, TypeLibType((short)18), GuidAttribute("B750CC97-6C4D-4E39-84CE-1A46BE1C6640"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("SASIOMCommon.CIServerSessionEvents, SASIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
-    public class Server_1_2Class : IMDXServer, Server_1_2, CIServerSessionEvents_Event, IMDXAdmin, SASIOMCommon.IServerAdmin, SASIOMCommon.ISessionAdmin, SASIOMCommon.IServerStatus, IMDXAdmin_1_1, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IClientSetting, SASIOMCommon.IServerLog, SASIOMCommon.IServerSessions, SASIOMCommon.ILoadBalance_1_1, SASIOMCommon.IClusterAdministration, IMDXClusterAdministration, SASIOMCommon.ILoadBalanceAdministration, IMDXAdmin_1_2
+    [ComImport, TypeLibType((short)18), GuidAttribute("B750CC97-6C4D-4E39-84CE-1A46BE1C6640"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("GARRETRAIOMCommon.CIServerSessionEvents, GARRETRAIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
+    public class Server_1_2Class : IMDXServer, Server_1_2, CIServerSessionEvents_Event, IMDXAdmin, GARRETRAIOMCommon.IServerAdmin, GARRETRAIOMCommon.ISessionAdmin, GARRETRAIOMCommon.IServerStatus, IMDXAdmin_1_1, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IClientSetting, GARRETRAIOMCommon.IServerLog, GARRETRAIOMCommon.IServerSessions, GARRETRAIOMCommon.ILoadBalance_1_1, GARRETRAIOMCommon.IClusterAdministration, IMDXClusterAdministration, GARRETRAIOMCommon.ILoadBalanceAdministration, IMDXAdmin_1_2
     {
         /// <summary>
         /// TypeLibFunc(0x40) marks members the type library flags as hidden; it affects browsing
@@ -96,11 +96,9 @@ namespace EVRORO
         public virtual extern string get_ServerStatusUniqueID();
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerStatusServerClassIDs(out Array ClassIDs);
+        public virtual extern string ServerStatusDNSName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         [SpecialName, MethodImpl(MethodImplOptions.InternalCall)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_ServerStatusDNSName();
-        [SpecialName, MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern SASIOMCommon.ServerState get_ServerStatusState();
+        public virtual extern GARRETRAIOMCommon.ServerState get_ServerStatusState();
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerStatusGetInfo(out Array SoftwareInfo);
         /// <summary>
@@ -163,7 +161,7 @@ namespace EVRORO
         public virtual extern Array ListCategories();
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern SASIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool IsAdministrator();
         [SpecialName, MethodImpl(MethodImplOptions.InternalCall)]
@@ -174,7 +172,7 @@ namespace EVRORO
         public virtual extern void ClearIOMServerAppender();
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern Array GetStreamLogCfg();
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -188,7 +186,7 @@ namespace EVRORO
         [return: MarshalAs(UnmanagedType.IUnknown)]
         public virtual extern object UseSession([In, MarshalAs(UnmanagedType.BStr)] string SessionID);
         [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40)]
-        public virtual extern void AddLoadBalancer([In, MarshalAs(UnmanagedType.Interface)] SASIOMCommon.ILoadBalance PILoadBalance);
+        public virtual extern void AddLoadBalancer([In, MarshalAs(UnmanagedType.Interface)] GARRETRAIOMCommon.ILoadBalance PILoadBalance);
         [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40)]
         public virtual extern void ServerChanged([In, MarshalAs(UnmanagedType.BStr)] string XmlInfo);
         [TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall)]
@@ -209,7 +207,7 @@ namespace EVRORO
         [TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void GetResponseTime([In, MarshalAs(UnmanagedType.BStr)] string ConnID, out double RespTime);
         [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40)]
-        public virtual extern void AddLoadBalancer_2([In, MarshalAs(UnmanagedType.BStr)] string ClusterID, [In, MarshalAs(UnmanagedType.Interface)] SASIOMCommon.ILoadBalance_1_1 PILoadBalance);
+        public virtual extern void AddLoadBalancer_2([In, MarshalAs(UnmanagedType.BStr)] string ClusterID, [In, MarshalAs(UnmanagedType.Interface)] GARRETRAIOMCommon.ILoadBalance_1_1 PILoadBalance);
         /// <summary>
         /// Available is passed by ref and the chosen instance comes back as ServerID, Hostname and
         /// Port for the client to redirect to.
@@ -239,10 +237,10 @@ namespace EVRORO
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         [TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern SASIOMCommon.ClusterSession UseClusterSession([In, MarshalAs(UnmanagedType.BStr)] string ServerID, [In, MarshalAs(UnmanagedType.BStr)] string SessionID);
+        public virtual extern GARRETRAIOMCommon.ClusterSession UseClusterSession([In, MarshalAs(UnmanagedType.BStr)] string ServerID, [In, MarshalAs(UnmanagedType.BStr)] string SessionID);
         [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x40)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        public virtual extern SASIOMCommon.ClusterServer UseClusterServer([In, MarshalAs(UnmanagedType.BStr)] string ServerID);
+        public virtual extern GARRETRAIOMCommon.ClusterServer UseClusterServer([In, MarshalAs(UnmanagedType.BStr)] string ServerID);
         /// <summary>
         /// Cluster form of ListMDXSessions_2 with a leading ServersIDs array; pair each session
         /// with its server ID because session IDs alone may repeat across servers.

@@ -3,7 +3,7 @@ namespace EVRORO
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using SASIOMCommon;
+    using GARRETRAIOMCommon;
 
     /// <summary>
     /// The runtime supplies this class from the COM object registered under this GUID, so `new`
@@ -12,7 +12,7 @@ namespace EVRORO
     /// a managed body. The event source string is a null-separated list of interface names, and the
     /// trailing double null ends that list.
     /// </summary>
-    [ComImport, Guid("E8B657F2-ADD8-456B-A624-5B21682970C4"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("SASIOMCommon.CIServerSessionEvents, SASIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FHidden)]
+    [ComImport, Guid("E8B657F2-ADD8-456B-A624-5B21682970C4"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("GARRETRAIOMCommon.CIServerSessionEvents, GARRETRAIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FHidden)]
     public class Server_1_3Class : IMDXServer, Server_1_3, CIServerSessionEvents_Event, IMDXAdmin, IServerAdmin, ISessionAdmin, IServerStatus, IMDXAdmin_1_1, IServerAdministration, IServerInformation, IClientSetting, IServerLog, IServerSessions, ILoadBalance_1_1, IClusterAdministration, IMDXClusterAdministration, ILoadBalanceAdministration, IMDXAdmin_1_2, IMDXAdmin_1_3, IServerLocale, IServerTimeZone
     {
         /// <summary>

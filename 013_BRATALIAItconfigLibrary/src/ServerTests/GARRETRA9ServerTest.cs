@@ -48,7 +48,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 			
 			try
 			{
-				SASIOMCommon.IServerInformation myServerInformation = this.m_garretraObject as SASIOMCommon.IServerInformation;
+				GARRETRAIOMCommon.IServerInformation myServerInformation = this.m_garretraObject as GARRETRAIOMCommon.IServerInformation;
 
 				if(myServerInformation != null)
 				{
@@ -64,7 +64,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 						m_statusWriter.WriteLine(Resources.IDS_SERVERINFO_CATEGORY + "\t" + strCategory);
 						// get the list of attributes supported by the specified category on the server
 						//Returns a 2-dimensional array in the form of: Array(0) = name, Array(1) = value, Array(2) = type, Array(3) = operating type, Array(4) = actual value
-						SASIOMCommon.IFilteredList attributeList = myServerInformation.UseCategory(strCategory, "");
+						GARRETRAIOMCommon.IFilteredList attributeList = myServerInformation.UseCategory(strCategory, "");
 
 						if(attributeList != null)
 						{
@@ -121,7 +121,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 				this.IncrementProgressBar();
 
 				// get the server information from the server
-				SASIOMCommon.IServerStatus serverStatus = this.m_garretraObject as SASIOMCommon.IServerStatus;
+				GARRETRAIOMCommon.IServerStatus serverStatus = this.m_garretraObject as GARRETRAIOMCommon.IServerStatus;
 				// Objects that do not expose IServerStatus skip this step silently.
 				if(serverStatus == null)
 				{
