@@ -27,15 +27,15 @@ namespace RenbeNor
 	/// Every extern method below forwards to that object, which is why none of them has a body.
 	/// </summary>
 	[Guid("e803e04b-aaf0-4c74-86a6-f7008aa702dc")]
-	[ComSourceInterfaces("SASIOMCommon.CILogEvents, SASIOMCommonInterop, " +
+	[ComSourceInterfaces("GARRETRAIOMCommon.CILogEvents, GARRETRAIOMCommonInterop, " +
 		"Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
 	[ComImport()]
 	[ClassInterface(ClassInterfaceType.None)]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class ServerClass : IServer, Server, CILogEvents_Event,
-		ITableServerAdministration, SASIOMCommon.IServerAdministration,
-		SASIOMCommon.IServerInformation, SASIOMCommon.IServerLog,
-		SASIOMCommon.IServerSessions
+		ITableServerAdministration, GARRETRAIOMCommon.IServerAdministration,
+		GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IServerLog,
+		GARRETRAIOMCommon.IServerSessions
 	{
 		// Methods:
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -119,7 +119,7 @@ namespace RenbeNor
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public extern virtual SASIOMCommon.FilteredList UseCategory([In] [MarshalAs(UnmanagedType.BStr)] string Category,
+		public extern virtual GARRETRAIOMCommon.FilteredList UseCategory([In] [MarshalAs(UnmanagedType.BStr)] string Category,
 			[In] [MarshalAs(UnmanagedType.BStr)] string Filter);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -130,7 +130,7 @@ namespace RenbeNor
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public extern virtual SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In] [MarshalAs(UnmanagedType.BStr)] string Filter);
+		public extern virtual GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In] [MarshalAs(UnmanagedType.BStr)] string Filter);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public extern virtual Array GetStreamLogCfg();
@@ -163,8 +163,8 @@ namespace RenbeNor
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComImport()]
 	public class SessionClass : ISession, Session,
-		SASIOMCommon.ISessionAdministration,
-		SASIOMCommon.IClientSetting
+		GARRETRAIOMCommon.ISessionAdministration,
+		GARRETRAIOMCommon.IClientSetting
 	{
 		// Methods:
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -191,7 +191,7 @@ namespace RenbeNor
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public extern virtual SASIOMCommon.FilteredList UseCategory([In] [MarshalAs(UnmanagedType.BStr)] string Category,
+		public extern virtual GARRETRAIOMCommon.FilteredList UseCategory([In] [MarshalAs(UnmanagedType.BStr)] string Category,
 			[In] [MarshalAs(UnmanagedType.BStr)] string Filter);
 
 		/// <summary>
