@@ -758,12 +758,12 @@ namespace BRATALIA.Utilities.WebDav {
         internal static string BuildHrefFromResponseHref(string requestHref, string responseHref) {
             try {
                 // An absolute response href is taken as-is, so the server's host wins over the
-                // request's host.
-                return new Uri(responseHref).AbsoluteUri;
+                // request's host; a relative one such as "/dir/x" is resolved against the request
+                // href (parsed alone, Mono reads "/dir/x" as a file: URI).
+                return new Uri(new Uri(requestHref), responseHref).AbsoluteUri;
             }
             catch (UriFormatException) {
-                // A relative href such as "/dir/x" fails to parse as absolute and is joined onto
-                // the request href.
+                // An href that does not resolve is joined onto the request href.
                 return DavPath.Combine(requestHref, responseHref);
             }
         }

@@ -139,9 +139,8 @@ namespace BRATALIA.Utilities.WebDav {
                 // below along with the non-empty case.
                 int childCount = DavCollection.InternalGetChildCount(this.Href, this.Context);
                 if (childCount != 0) {
-                    // This resource name differs from the namespace of this class; if it does not
-                    // resolve, the IOException below is still swallowed.
-                    ResourceManager rm = new ResourceManager("GARRETRA.Shared.WebDav.DavStrings", Assembly.GetExecutingAssembly());
+                    // The IOException below is swallowed by the catch, so a non-empty collection stays.
+                    ResourceManager rm = DavStrings.RM;
                     throw new IOException(rm.GetString("DavException.CollectionNotEmpty"));
                 }
                 DavCollection.Delete(this.Href, this.Context);

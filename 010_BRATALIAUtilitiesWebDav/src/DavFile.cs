@@ -55,7 +55,7 @@ namespace BRATALIA.Utilities.WebDav {
             // Checks the destination on the client before sending; the Overwrite header below also
             // makes the server enforce it.
             if (!overwrite && DavResource.InternalExists(destinationHref, context)) {
-                ResourceManager rm = new ResourceManager("GARRETRA.Shared.WebDav.DavStrings", Assembly.GetExecutingAssembly());
+                ResourceManager rm = DavStrings.RM;
                 // Uses the key "File", while the other classes use "DavException.File".
                 throw new IOException(string.Format(CultureInfo.InvariantCulture, rm.GetString("DavException.EntryAlreadyExists"), rm.GetString("File"), destinationHref));
             }

@@ -104,7 +104,7 @@ namespace BRATALIA.Utilities.WebDav {
             // This check repeats the one DavFile.Copy would make; the three-argument Copy called
             // below always passes overwrite true.
             if (!overwrite && DavFile.Exists(destinationHref, Context)) {
-                ResourceManager rm = new ResourceManager("GARRETRA.Shared.WebDav.DavStrings", Assembly.GetExecutingAssembly());
+                ResourceManager rm = DavStrings.RM;
                 throw new IOException(string.Format(CultureInfo.InvariantCulture, rm.GetString("DavException.EntryAlreadyExists"), rm.GetString("File"), destinationHref));
             }
 
