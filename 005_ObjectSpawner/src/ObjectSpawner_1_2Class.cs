@@ -16,16 +16,16 @@ namespace ObjectSpawner
 	[ComImport]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
-	[ComSourceInterfaces("ObjectSpawner.CISpawnerEvents\0SASIOMCommon.CILogEvents, SASIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
+	[ComSourceInterfaces("ObjectSpawner.CISpawnerEvents\0GARRETRAIOMCommon.CILogEvents, GARRETRAIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
 	[Guid("567D1038-4CFD-4F0A-82A5-B860113B750C")]
-	public class ObjectSpawner_1_2Class : SASIOMCommon.ILoadBalance_1_1, ObjectSpawner_1_2, CISpawnerEvents_Event, ISpawnerAdministration, ISpawnerInformation, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IServerLog, SASIOMCommon.ILaunchedServerActivity, SASIOMCommon.ILaunchedServerActivity_1_1, ISpawnerInformation_1_1, SASIOMCommon.ILoadBalanceAdministration, CILogEvents_Event
+	public class ObjectSpawner_1_2Class : GARRETRAIOMCommon.ILoadBalance_1_1, ObjectSpawner_1_2, CISpawnerEvents_Event, ISpawnerAdministration, ISpawnerInformation, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IServerLog, GARRETRAIOMCommon.ILaunchedServerActivity, GARRETRAIOMCommon.ILaunchedServerActivity_1_1, ISpawnerInformation_1_1, GARRETRAIOMCommon.ILoadBalanceAdministration, CILogEvents_Event
 	{
 		/// <summary>
 		/// DispIds must equal the type library values, since late-bound callers invoke by number
 		/// rather than by name. FHidden only hides the member from browsers; it stays callable.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(1610743811), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		public   virtual   extern void AddLoadBalancer([In, MarshalAs(UnmanagedType.Interface)] SASIOMCommon.ILoadBalance PILoadBalance);
+		public   virtual   extern void AddLoadBalancer([In, MarshalAs(UnmanagedType.Interface)] GARRETRAIOMCommon.ILoadBalance PILoadBalance);
 
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(1610743812), TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		public   virtual   extern void ServerChanged([In, MarshalAs(UnmanagedType.BStr)] string XmlInfo);
@@ -59,7 +59,7 @@ namespace ObjectSpawner
 		public   virtual   extern void GetResponseTime([In, MarshalAs(UnmanagedType.BStr)] string ConnID, out double RespTime);
 
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(1610743824), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		public   virtual   extern void AddLoadBalancer_2([In, MarshalAs(UnmanagedType.BStr)] string ClusterID, [In, MarshalAs(UnmanagedType.Interface)] SASIOMCommon.ILoadBalance_1_1 PILoadBalance);
+		public   virtual   extern void AddLoadBalancer_2([In, MarshalAs(UnmanagedType.BStr)] string ClusterID, [In, MarshalAs(UnmanagedType.Interface)] GARRETRAIOMCommon.ILoadBalance_1_1 PILoadBalance);
 
 		/// <summary>
 		/// Available is passed by reference as a SAFEARRAY even though it is marked In, so the
@@ -136,7 +136,7 @@ namespace ObjectSpawner
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public   virtual   extern SASIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
+		public   virtual   extern GARRETRAIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public   virtual   extern bool IsAdministrator();
@@ -146,7 +146,7 @@ namespace ObjectSpawner
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public   virtual   extern SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
+		public   virtual   extern GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public   virtual   extern Array GetStreamLogCfg();
@@ -198,29 +198,29 @@ namespace ObjectSpawner
 		/// interface unbound.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		extern void SASIOMCommon.ILaunchedServerActivity_1_1.ClientIn([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In, MarshalAs(UnmanagedType.BStr)] string ClientIP);
+		extern void GARRETRAIOMCommon.ILaunchedServerActivity_1_1.ClientIn([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In, MarshalAs(UnmanagedType.BStr)] string ClientIP);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		extern void SASIOMCommon.ILaunchedServerActivity_1_1.ClientOut([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In, MarshalAs(UnmanagedType.BStr)] string ClientIP);
+		extern void GARRETRAIOMCommon.ILaunchedServerActivity_1_1.ClientOut([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In, MarshalAs(UnmanagedType.BStr)] string ClientIP);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		extern void SASIOMCommon.ILaunchedServerActivity_1_1.Cost([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In] int Cost);
+		extern void GARRETRAIOMCommon.ILaunchedServerActivity_1_1.Cost([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In] int Cost);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		extern void SASIOMCommon.ILaunchedServerActivity_1_1.ProcessIdentifier([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In, MarshalAs(UnmanagedType.Currency)] decimal Pid);
+		extern void GARRETRAIOMCommon.ILaunchedServerActivity_1_1.ProcessIdentifier([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [In, MarshalAs(UnmanagedType.Currency)] decimal Pid);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[return: MarshalAs(UnmanagedType.BStr)]
-		extern string SASIOMCommon.ILaunchedServerActivity_1_1.GetServerURI([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid, [In, MarshalAs(UnmanagedType.BStr)] string ObjUUID);
+		extern string GARRETRAIOMCommon.ILaunchedServerActivity_1_1.GetServerURI([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid, [In, MarshalAs(UnmanagedType.BStr)] string ObjUUID);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		extern void SASIOMCommon.ILaunchedServerActivity_1_1.ClientDisconnect([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid, [In, MarshalAs(UnmanagedType.BStr)] string ObjUUID);
+		extern void GARRETRAIOMCommon.ILaunchedServerActivity_1_1.ClientDisconnect([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid, [In, MarshalAs(UnmanagedType.BStr)] string ObjUUID);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		extern void SASIOMCommon.ILaunchedServerActivity_1_1.ReturnReconnectPort([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid, [In] int Port);
+		extern void GARRETRAIOMCommon.ILaunchedServerActivity_1_1.ReturnReconnectPort([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid, [In] int Port);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
-		extern void SASIOMCommon.ILaunchedServerActivity_1_1.EndReconnect([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid);
+		extern void GARRETRAIOMCommon.ILaunchedServerActivity_1_1.EndReconnect([In, MarshalAs(UnmanagedType.BStr)] string Srvuuid);
 
 		[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		public   virtual   extern void GetClientUserName([In, MarshalAs(UnmanagedType.BStr)] string UniqueId, [MarshalAs(UnmanagedType.BStr)] out string User);

@@ -4,7 +4,7 @@ namespace ObjectSpawner
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using SASIOMCommon;
+    using GARRETRAIOMCommon;
 
     /// <summary>
     /// Runtime-callable wrapper for the spawner coclass; every member is extern and forwards to the
@@ -14,7 +14,7 @@ namespace ObjectSpawner
     /// names its assembly by full identity, so that exact assembly must be loadable when events are
     /// hooked.
     /// </summary>
-    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("F5787C09-7C22-42F3-9685-22956B8F7EF8"), ComSourceInterfaces("ObjectSpawner.CISpawnerEvents\0SASIOMCommon.CILogEvents, SASIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0"), ClassInterface(ClassInterfaceType.None)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("F5787C09-7C22-42F3-9685-22956B8F7EF8"), ComSourceInterfaces("ObjectSpawner.CISpawnerEvents\0GARRETRAIOMCommon.CILogEvents, GARRETRAIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class ObjectSpawner_1_3Class : ILoadBalance_1_2, ObjectSpawner_1_3, CISpawnerEvents_Event, ISpawnerAdministration, ISpawnerInformation, IServerAdministration, IServerInformation, IServerLog, ILaunchedServerActivity, ILaunchedServerActivity_1_1, ISpawnerInformation_1_1, ILoadBalanceAdministration, ISpawnerAdministration_1_1, CILogEvents_Event
     {
         /// <summary>

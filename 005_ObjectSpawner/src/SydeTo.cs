@@ -11,7 +11,7 @@ namespace ObjectSpawner
     /// interface, so callers must reach members through the listed interfaces.
     /// </summary>
     [Guid("ECCE41B3-C7F8-4B64-B554-6A1688C61FF5"), ClassInterface(ClassInterfaceType.None), ComImport]
-    public class SpawnedServerClass : ISpawnedServer, SpawnedServer, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation
+    public class SpawnedServerClass : ISpawnedServer, SpawnedServer, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation
     {
         /// <summary>
         /// Every extern member here is forwarded by the runtime to the COM object; the attributes
@@ -48,17 +48,17 @@ namespace ObjectSpawner
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        public virtual extern SASIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern bool IsAdministrator();
     }
 
     /// <summary>
     /// A second coclass with its own CLSID. Beyond the first class, it also implements
-    /// SASIOMCommon.IServerLog, which adds the four logging members at the end.
+    /// GARRETRAIOMCommon.IServerLog, which adds the four logging members at the end.
     /// </summary>
     [Guid("56F39361-3CE5-4435-AE89-BAD3B1EECBAC"), ClassInterface(ClassInterfaceType.None), ComImport]
-    public class SpawnedServer_1_1Class : ISpawnedServer, SpawnedServer_1_1, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IServerLog
+    public class SpawnedServer_1_1Class : ISpawnedServer, SpawnedServer_1_1, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IServerLog
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60020006)]
         public virtual extern void Close();
@@ -82,7 +82,7 @@ namespace ObjectSpawner
         public virtual extern Array ListCategories();
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern SASIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern bool IsAdministrator();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -93,7 +93,7 @@ namespace ObjectSpawner
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern Array GetStreamLogCfg();
         /// <summary>
@@ -109,7 +109,7 @@ namespace ObjectSpawner
     /// casts to ISpawnedServer cannot assume this class supports it.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None), ComImport, Guid("B39DCEFF-C82C-44FD-B426-2CF8937498D8")]
-    public class SpawnedServer_1_2Class : ISpawnedServer_1_1, SpawnedServer_1_2, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IServerLog
+    public class SpawnedServer_1_2Class : ISpawnedServer_1_1, SpawnedServer_1_2, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IServerLog
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60020006)]
         public virtual extern void Close();
@@ -133,14 +133,14 @@ namespace ObjectSpawner
         public virtual extern Array ListCategories();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        public virtual extern SASIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.FilteredList UseCategory([In, MarshalAs(UnmanagedType.BStr)] string Category, [In, MarshalAs(UnmanagedType.BStr)] string Filter);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern bool IsAdministrator();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void ClearIOMServerAppender();
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In, MarshalAs(UnmanagedType.BStr)] string Filter);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern Array GetStreamLogCfg();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

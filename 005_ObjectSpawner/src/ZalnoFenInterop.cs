@@ -12,7 +12,7 @@ namespace ObjectSpawner
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("0E3B1810-6646-11D5-8863-00C04F48BC53")]
 	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-	public class ObjectSpawnerClass : SASIOMCommon.ILoadBalance, ObjectSpawner
+	public class ObjectSpawnerClass : GARRETRAIOMCommon.ILoadBalance, ObjectSpawner
 	{
 		/// <summary>
 		/// Every extern method here is an InternalCall stub that the runtime routes through the COM
@@ -23,7 +23,7 @@ namespace ObjectSpawner
 		[System.Runtime.InteropServices.DispIdAttribute(1610743811)]
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
-		public virtual extern void AddLoadBalancer([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] [In()] SASIOMCommon.ILoadBalance PILoadBalance);
+		public virtual extern void AddLoadBalancer([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] [In()] GARRETRAIOMCommon.ILoadBalance PILoadBalance);
 	
 		/// <summary>
 		/// DispIds must stay equal to those in the type library so late-bound callers reach the
@@ -95,9 +95,9 @@ namespace ObjectSpawner
 	[System.Runtime.InteropServices.ComImport()]
 	[System.Runtime.InteropServices.GuidAttribute("6A829631-BE4A-4CFF-82F6-B378705DF34C")]
 	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-	[System.Runtime.InteropServices.ComSourceInterfacesAttribute("ObjectSpawner.CISpawnerEvents" + "\0" + "SASIOMCommon.CILogEvents, SASIOMCommonInterop, Ve" +
+	[System.Runtime.InteropServices.ComSourceInterfacesAttribute("ObjectSpawner.CISpawnerEvents" + "\0" + "GARRETRAIOMCommon.CILogEvents, GARRETRAIOMCommonInterop, Ve" +
 		"rsion=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b" + "\0" + "\0")]
-	public class ObjectSpawner_1_1Class : SASIOMCommon.ILoadBalance_1_1, ObjectSpawner_1_1, CISpawnerEvents_Event, ISpawnerAdministration, ISpawnerInformation, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IServerLog, SASIOMCommon.ILaunchedServerActivity, CILogEvents_Event
+	public class ObjectSpawner_1_1Class : GARRETRAIOMCommon.ILoadBalance_1_1, ObjectSpawner_1_1, CISpawnerEvents_Event, ISpawnerAdministration, ISpawnerInformation, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IServerLog, GARRETRAIOMCommon.ILaunchedServerActivity, CILogEvents_Event
 	{
 		/// <summary>
 		/// The members repeated from ObjectSpawnerClass must keep the same DispIds as there,
@@ -106,7 +106,7 @@ namespace ObjectSpawner
 		[System.Runtime.InteropServices.DispIdAttribute(1610743811)]
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
-		public virtual extern void AddLoadBalancer([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] [In()] SASIOMCommon.ILoadBalance PILoadBalance);
+		public virtual extern void AddLoadBalancer([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] [In()] GARRETRAIOMCommon.ILoadBalance PILoadBalance);
 	
 		[System.Runtime.InteropServices.DispIdAttribute(1610743812)]
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -151,7 +151,7 @@ namespace ObjectSpawner
 		[System.Runtime.InteropServices.DispIdAttribute(1610743824)]
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.TypeLibFuncAttribute(((short)(64)))]
-		public virtual extern void AddLoadBalancer_2([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string ClusterID, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] [In()] SASIOMCommon.ILoadBalance_1_1 PILoadBalance);
+		public virtual extern void AddLoadBalancer_2([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string ClusterID, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] [In()] GARRETRAIOMCommon.ILoadBalance_1_1 PILoadBalance);
 	
 		/// <summary>
 		/// Available is passed by reference as a SAFEARRAY, so the server may replace or alter it,
@@ -236,7 +236,7 @@ namespace ObjectSpawner
 	
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-		public virtual extern SASIOMCommon.FilteredList UseCategory([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string Category, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string Filter);
+		public virtual extern GARRETRAIOMCommon.FilteredList UseCategory([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string Category, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string Filter);
 	
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern bool IsAdministrator();
@@ -246,7 +246,7 @@ namespace ObjectSpawner
 	
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
-		public virtual extern SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string Filter);
+		public virtual extern GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] [In()] string Filter);
 	
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern System.Array GetStreamLogCfg();

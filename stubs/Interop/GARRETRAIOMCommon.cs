@@ -89,6 +89,10 @@ namespace GARRETRAIOMCommon
     {
     }
 
+    public interface ILoadBalance_1_2
+    {
+    }
+
     public interface ILoadBalanceAdministration
     {
     }
@@ -107,6 +111,25 @@ namespace GARRETRAIOMCommon
 
     public interface ILaunchedServerActivity
     {
+    }
+
+    public interface ILaunchedServerActivity_1_1
+    {
+        void ClientIn(string UniqueId, string ClientIP);
+
+        void ClientOut(string UniqueId, string ClientIP);
+
+        void Cost(string UniqueId, int Cost);
+
+        void ProcessIdentifier(string UniqueId, decimal Pid);
+
+        string GetServerURI(string Srvuuid, string ObjUUID);
+
+        void ClientDisconnect(string Srvuuid, string ObjUUID);
+
+        void ReturnReconnectPort(string Srvuuid, int Port);
+
+        void EndReconnect(string Srvuuid);
     }
 
     public interface CIServerSessionEvents
