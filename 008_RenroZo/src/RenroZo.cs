@@ -5,7 +5,7 @@ namespace RenroZo
 
     using GARRETRACache;
 
-    using SASIOMCommon;
+    using GARRETRAIOMCommon;
 
 
 

@@ -11,7 +11,7 @@ namespace RenroZo {
     [ComImport()]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("B81288E6-8CB4-416E-B41E-1BCF5045E82A")]
-    public class StoredProcessContext_1_1Class : IStoredProcessContext, StoredProcessContext_1_1, SASIOMCommon.ISessionAdministration, SASIOMCommon.ISessionControl {
+    public class StoredProcessContext_1_1Class : IStoredProcessContext, StoredProcessContext_1_1, GARRETRAIOMCommon.ISessionAdministration, GARRETRAIOMCommon.ISessionControl {
         
         // Methods
         [DispId(0x60020008)]
@@ -97,7 +97,7 @@ namespace RenroZo {
         
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern SASIOMCommon.FilteredList UseCategory([In()] [MarshalAs(UnmanagedType.BStr)] string Category, [In()] [MarshalAs(UnmanagedType.BStr)] string Filter);
+        public virtual extern GARRETRAIOMCommon.FilteredList UseCategory([In()] [MarshalAs(UnmanagedType.BStr)] string Category, [In()] [MarshalAs(UnmanagedType.BStr)] string Filter);
         
         /// <summary>
         /// Kill is marked hidden in the type library, so it does not show in browsers that respect

@@ -11,7 +11,7 @@ namespace RenroZo {
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("15931E31-667F-11D5-8804-00C04F35AC8C")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class StoredProcessServerClass : IStoredProcessServer, StoredProcessServer, SASIOMCommon.IServerAdmin, SASIOMCommon.IServerStatus {
+    public class StoredProcessServerClass : IStoredProcessServer, StoredProcessServer, GARRETRAIOMCommon.IServerAdmin, GARRETRAIOMCommon.IServerStatus {
         
         // Methods
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -53,7 +53,7 @@ namespace RenroZo {
         public virtual extern IStoredProcessContext CreateContextFromURL([In()] [MarshalAs(UnmanagedType.BStr)] string Url, [In()] [MarshalAs(UnmanagedType.BStr)] string Proxy, [In()] [MarshalAs(UnmanagedType.BStr)] string User, [In()] [MarshalAs(UnmanagedType.BStr)] string Pass, [In()] ref System.Array Names, [In()] ref System.Array Values, [In()] [MarshalAs(UnmanagedType.BStr)] string SessionID);
         
         /// <summary>
-        /// Admin members have no DispId and bind by vtable order on SASIOMCommon.IServerAdmin.
+        /// Admin members have no DispId and bind by vtable order on GARRETRAIOMCommon.IServerAdmin.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerAdminStart();
@@ -112,7 +112,7 @@ namespace RenroZo {
         public virtual extern void JnlAccess([In()] int StartPos, [In()] int RecsRequested, [In()] bool BackwardFlag, out System.Array JnlRecs, out int LastRec);
         
         /// <summary>
-        /// Status members bind by vtable order on SASIOMCommon.IServerStatus.
+        /// Status members bind by vtable order on GARRETRAIOMCommon.IServerStatus.
         /// </summary>
         [SpecialName]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -122,14 +122,11 @@ namespace RenroZo {
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerStatusServerClassIDs(out System.Array ClassIDs);
         
-        [SpecialName]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern string get_ServerStatusDNSName();
+        public virtual extern string ServerStatusDNSName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         
         [SpecialName]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern SASIOMCommon.ServerState get_ServerStatusState();
+        public virtual extern GARRETRAIOMCommon.ServerState get_ServerStatusState();
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerStatusGetInfo(out System.Array SoftwareInfo);

@@ -2,7 +2,7 @@ namespace RenroZo {
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
     using System;
-    using SASIOMCommon;
+    using GARRETRAIOMCommon;
     
     
     /// <summary>
@@ -11,11 +11,11 @@ namespace RenroZo {
     /// or fields, and the Guid must match the registered class or creation fails.
     /// </summary>
     [Guid("305D6B85-136B-42C4-809C-D19D4708EEB5")]
-    [ComSourceInterfaces("SASIOMCommon.CIServerSessionEvents, SASIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
+    [ComSourceInterfaces("GARRETRAIOMCommon.CIServerSessionEvents, GARRETRAIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
-    public class StoredProcessServer_1_1Class : IStoredProcessServer, StoredProcessServer_1_1, CIServerSessionEvents_Event, SASIOMCommon.IServerAdmin, SASIOMCommon.IServerStatus, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IServerLog, SASIOMCommon.IServerSessions {
+    public class StoredProcessServer_1_1Class : IStoredProcessServer, StoredProcessServer_1_1, CIServerSessionEvents_Event, GARRETRAIOMCommon.IServerAdmin, GARRETRAIOMCommon.IServerStatus, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IServerLog, GARRETRAIOMCommon.IServerSessions {
         
         /// <summary>
         /// The DispId values tie each method to its dispatch slot on the server. Keep them
@@ -110,10 +110,7 @@ namespace RenroZo {
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ServerStatusServerClassIDs(out System.Array ClassIDs);
         
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [SpecialName]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_ServerStatusDNSName();
+        public virtual extern string ServerStatusDNSName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]

@@ -11,9 +11,9 @@ namespace RenroZo
 	[Guid("D2978FB5-B60B-4210-8343-14808BE0A5DC")]
 	[ComImport()]
 	[ClassInterface(ClassInterfaceType.None)]
-	[ComSourceInterfaces("SASIOMCommon.CIServerSessionEvents, SASIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
+	[ComSourceInterfaces("GARRETRAIOMCommon.CIServerSessionEvents, GARRETRAIOMCommonInterop, Version=1.3.0.0, Culture=neutral, PublicKeyToken=be58efc3b934219b\0\0")]
 	[TypeLibType(2)]
-	public class StoredProcessServer_1_3Class : IStoredProcessServer_1_1, StoredProcessServer_1_3, CIServerSessionEvents_Event, SASIOMCommon.IServerAdmin, SASIOMCommon.IServerStatus, SASIOMCommon.IServerAdministration, SASIOMCommon.IServerInformation, SASIOMCommon.IServerLog, SASIOMCommon.IServerSessions
+	public class StoredProcessServer_1_3Class : IStoredProcessServer_1_1, StoredProcessServer_1_3, CIServerSessionEvents_Event, GARRETRAIOMCommon.IServerAdmin, GARRETRAIOMCommon.IServerStatus, GARRETRAIOMCommon.IServerAdministration, GARRETRAIOMCommon.IServerInformation, GARRETRAIOMCommon.IServerLog, GARRETRAIOMCommon.IServerSessions
 	{
 		/// <summary>
 		/// The DispIds must match the type library, since late-bound callers dispatch by these
@@ -107,13 +107,10 @@ namespace RenroZo
 		public extern virtual string get_ServerStatusUniqueID();
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public extern virtual void ServerStatusServerClassIDs(out System.Array ClassIDs);
+		public extern virtual string ServerStatusDNSName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[SpecialName]
-		[return: MarshalAs(UnmanagedType.BStr)]
-		public extern virtual string get_ServerStatusDNSName();
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[SpecialName]
-		public extern virtual SASIOMCommon.ServerState get_ServerStatusState();
+		public extern virtual GARRETRAIOMCommon.ServerState get_ServerStatusState();
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public extern virtual void ServerStatusGetInfo(out System.Array SoftwareInfo);
 		/// <summary>
@@ -143,14 +140,14 @@ namespace RenroZo
 		public extern virtual System.Array ListCategories();
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public extern virtual SASIOMCommon.FilteredList UseCategory([In][MarshalAs(UnmanagedType.BStr)] string Category, [In][MarshalAs(UnmanagedType.BStr)] string Filter);
+		public extern virtual GARRETRAIOMCommon.FilteredList UseCategory([In][MarshalAs(UnmanagedType.BStr)] string Category, [In][MarshalAs(UnmanagedType.BStr)] string Filter);
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public extern virtual bool IsAdministrator();
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public extern virtual void ClearIOMServerAppender();
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public extern virtual SASIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In][MarshalAs(UnmanagedType.BStr)] string Filter);
+		public extern virtual GARRETRAIOMCommon.IOMServerAppenderView GetIOMServerAppenderView([In][MarshalAs(UnmanagedType.BStr)] string Filter);
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public extern virtual System.Array GetStreamLogCfg();
 		/// <summary>
