@@ -474,7 +474,6 @@ namespace GARRETRA
 
     public void Dispose()
     {
-      this.Finalize();
       GC.SuppressFinalize(this);
     }
   }
@@ -849,7 +848,6 @@ namespace GARRETRA
 
     public void Dispose()
     {
-      this.Finalize();
       GC.SuppressFinalize(this);
     }
   }

@@ -57,7 +57,7 @@ namespace GARRETRA {
     [Guid("CF7BC7E6-C7E8-11d5-87E3-00C04F38F9F6")]
     public class Workspace_1_1Class : IWorkspace, 
         Workspace_1_1, 
-        SASIOMCommon.ISessionControl {
+        GARRETRAIOMCommon.ISessionControl {
         
         [DispId(1610743811)]
         public virtual extern void Close();
@@ -88,9 +88,9 @@ namespace GARRETRA {
     [Guid("E251B1BF-8E46-4CBE-AD83-6389185BA373")]
     public class Workspace_1_2Class : IWorkspace, 
         Workspace_1_2, 
-        SASIOMCommon.ISessionControl, 
-        SASIOMCommon.IClientSetting, 
-        SASIOMCommon.IDisconnect {
+        GARRETRAIOMCommon.ISessionControl, 
+        GARRETRAIOMCommon.IClientSetting, 
+        GARRETRAIOMCommon.IDisconnect {
         
         [DispId(1610743811)]
         public virtual extern void Close();
@@ -149,10 +149,10 @@ namespace GARRETRA {
     [Guid("081D5C22-7B63-433A-9A65-12A8D276BCC9")]
     public class Workspace_1_3Class : IWorkspace_1_1, 
         Workspace_1_3, 
-        SASIOMCommon.ISessionControl, 
-        SASIOMCommon.IClientSetting, 
-        SASIOMCommon.IDisconnect, 
-        SASIOMCommon.IServerLocale {
+        GARRETRAIOMCommon.ISessionControl, 
+        GARRETRAIOMCommon.IClientSetting, 
+        GARRETRAIOMCommon.IDisconnect, 
+        GARRETRAIOMCommon.IServerLocale {
         
         [DispId(1610743811)]
         public virtual extern void Close();
@@ -219,12 +219,12 @@ namespace GARRETRA {
     [Guid("20001C16-05D1-4706-9BD2-1782B8575063")]
     public class Workspace_1_4Class : IWorkspace_1_1, 
         Workspace_1_4, 
-        SASIOMCommon.ISessionControl, 
-        SASIOMCommon.IClientSetting, 
-        SASIOMCommon.IDisconnect, 
-        SASIOMCommon.IServerLocale, 
-        SASIOMCommon.IServerStatus, 
-        SASIOMCommon.IServerTimeZone {
+        GARRETRAIOMCommon.ISessionControl, 
+        GARRETRAIOMCommon.IClientSetting, 
+        GARRETRAIOMCommon.IDisconnect, 
+        GARRETRAIOMCommon.IServerLocale, 
+        GARRETRAIOMCommon.IServerStatus, 
+        GARRETRAIOMCommon.IServerTimeZone {
         
         [DispId(1610743811)]
         public virtual extern void Close();
@@ -287,7 +287,7 @@ namespace GARRETRA {
             get;
         }
         
-        public virtual extern SASIOMCommon.ServerState ServerStatusState {
+        public virtual extern GARRETRAIOMCommon.ServerState ServerStatusState {
             get;
         }
         
