@@ -135,8 +135,4 @@ namespace GARRETRAIOMCommon
     public interface CIServerSessionEvents
     {
     }
-
-    public interface CILogEvents
-    {
-    }
 }
