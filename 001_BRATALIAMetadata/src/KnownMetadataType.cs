@@ -22,7 +22,7 @@ namespace BRATALIA.Metadata
 	/// <see cref="Tree">Tree</see> in its constructor but your public type inherits from
 	/// <see cref="Root">Root</see> then the
 	/// type should be BRATALIA.Metadata.PrimaryTypes.Tree and not
-	/// BRATALIA.Metadata.PrimaryTypes.Root.  This class only provides information about
+	/// BRATALIA.Metadata.Root.  This class only provides information about
 	/// primary types or generic types supported by other assemblies.  Automatic 
 	/// discovery based on attributes would be nice but it would be expensive to look
 	/// through all the classes in all loaded assemblies to find a match and performing

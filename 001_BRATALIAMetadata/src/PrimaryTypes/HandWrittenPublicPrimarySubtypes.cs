@@ -1,12 +1,10 @@
 using System.Xml.XPath;
 
 using BRATALIA.AuthenticationService.ClientUserContext;
-using BRATALIA.AuthenticationService.Protocols;
 using BRATALIA.Utilities;
 using BRATALIA.Metadata;
 using BRATALIA.Metadata.SecondaryTypes;
 using BRATALIA.Metadata.PrimaryTypes;
-using BRATALIA.WebInfrastructure.Protocols;
 
 
 namespace BRATALIA.Metadata.PrimaryTypes

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 using BRATALIA.AuthenticationService.ClientUserContext;
-using BRATALIA.AuthenticationService.Protocols;
-using BRATALIA.WebInfrastructure.Protocols;
 using BRATALIA.Utilities;
 using BRATALIA.Metadata;
 using BRATALIA.Metadata.SecondaryTypes;
@@ -76,7 +74,7 @@ namespace BRATALIA.Metadata.PublicTypes
 		{
 			Foundation foundation = Foundation.GetFoundation (userContext);
 			List<LogicalServer> directoryColl = new List<LogicalServer>();
-			Collection<BRATALIA.Metadata.PrimaryTypes.Root> directoryFetchColl =
+			Collection<BRATALIA.Metadata.Root> directoryFetchColl =
 				foundation.GetMetadataObjects("LogicalServer", 0, _logicalServerOptionsNavigable);
 			// The foreach casts each Root to PrimaryTypes.LogicalServer and throws
 			// InvalidCastException if the fetch returns any other type.
@@ -190,7 +188,7 @@ namespace BRATALIA.Metadata.PublicTypes
 			Foundation foundation = Foundation.GetFoundation (this.UnderlyingObject.UserContext);
 
 			// We have to refresh the whole list as there is no way to retrieve only this logical server
-			Collection<BRATALIA.Metadata.PrimaryTypes.Root> directoryFetchColl =
+			Collection<BRATALIA.Metadata.Root> directoryFetchColl =
 				foundation.GetMetadataObjects("LogicalServer", 0, _logicalServerOptionsNavigable);
 
 			// reget this object
@@ -243,7 +241,7 @@ namespace BRATALIA.Metadata.PublicTypes
 
 					if (this.UnderlyingObject.Associations.ContainsKey("UsedByComponents"))
 					{
-						foreach (BRATALIA.Metadata.PrimaryTypes.Root comp in this.UnderlyingObject.Associations["UsedByComponents"])
+						foreach (BRATALIA.Metadata.Root comp in this.UnderlyingObject.Associations["UsedByComponents"])
 						{
 							// Without a break, the last ServerContext in the association wins when
 							// there are several.
@@ -310,12 +308,12 @@ namespace BRATALIA.Metadata.PublicTypes
 				{
 					this._sourceCodeDirs = new List<BRATALIA.Metadata.PrimaryTypes.Directory>();
 
-					PrimaryTypes.Root server = this.UnderlyingObject;
+					Root server = this.UnderlyingObject;
 
 					// The following marshals the METAOBJ associations.
 					if (server.Associations.ContainsKey("UsedByComponents"))
 					{
-						foreach (PrimaryTypes.Root metaObject in server.Associations["UsedByComponents"])
+						foreach (Root metaObject in server.Associations["UsedByComponents"])
 						{
 							// the type of metaObject is ServerContext, hence the cast.
 							PrimaryTypes.ServerContext scntx = metaObject as PrimaryTypes.ServerContext;
@@ -325,7 +323,7 @@ namespace BRATALIA.Metadata.PublicTypes
 							{
 								continue;
 							}
-							foreach (PrimaryTypes.Root metaObject2 in
+							foreach (Root metaObject2 in
 								metaObject.Associations["DataPackages"])
 							{
 								// the type of metaObject2 is IPackage, hence the cast.
@@ -335,7 +333,7 @@ namespace BRATALIA.Metadata.PublicTypes
 								{
 									continue;
 								}
-								foreach (PrimaryTypes.Root metaObject3 in
+								foreach (Root metaObject3 in
 									metaObject2.Associations["Properties"])
 								{
 									// the type of metaObject3 is Property, hence the cast.
@@ -396,7 +394,7 @@ namespace BRATALIA.Metadata.PublicTypes
 	/// </summary>
 	public abstract class PublicBase
 	{
-		private PrimaryTypes.Root _underlyingObject;
+		private Root _underlyingObject;
 		/// <summary>
 		/// A shared usage version; it is not read anywhere in this code.
 		/// </summary>

@@ -1,12 +1,10 @@
 using System.Xml.XPath;
 
 using BRATALIA.AuthenticationService.ClientUserContext;
-using BRATALIA.AuthenticationService.Protocols;
 using BRATALIA.Utilities;
 using BRATALIA.Metadata;
 using BRATALIA.Metadata.SecondaryTypes;
 using BRATALIA.Metadata.PrimaryTypes;
-using BRATALIA.WebInfrastructure.Protocols;
 
 namespace BRATALIA.Metadata.SecondaryTypes
 {
@@ -16,7 +14,7 @@ namespace BRATALIA.Metadata.SecondaryTypes
 	//==========================================================================
 	//	SecondaryBase
 	//==========================================================================
-	public abstract class SecondaryBase : BRATALIA.Metadata.PrimaryTypes.Root
+	public abstract class SecondaryBase : BRATALIA.Metadata.Root
 	{
 		protected SecondaryBase() {}
 
