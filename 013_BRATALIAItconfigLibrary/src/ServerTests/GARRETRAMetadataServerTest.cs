@@ -6,7 +6,6 @@ using BRATALIA.Itconfig.Library.Properties;
 
 using SASOMI;
 
-using BRATALIA.Itconfig.Library.Utilities.GARRETRA;
 using BRATALIA.Itconfig.Library.Forms;
 using BRATALIA.AuthenticationService.SecureStringExtention;
 

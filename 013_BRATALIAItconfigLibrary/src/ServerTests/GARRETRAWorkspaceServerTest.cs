@@ -7,13 +7,10 @@ using System.Threading;
 using BRATALIA.Itconfig.Library.Forms;
 using BRATALIA.Itconfig.Library.Properties;
 using BRATALIA.Itconfig.Library.Utilities;
-using BRATALIA.Itconfig.Library.Visitors;
 
-using ConnectionFactoryInterface;
+using GARRETRA;
 
 using SelviFen;
-
-using UserContext;
 
 namespace BRATALIA.Itconfig.Library.ServerTests
 {

@@ -82,22 +82,15 @@ namespace BRATALIA.Itconfig.Library.Utilities
             RegistryKey garretraKeySecure = null;
             try
             {
-                // OpenSubKey returns null when the key is absent, and that path returns early, so
-                // the logging level and authentication package tables stay empty for that case.
+                // OpenSubKey returns null when the key is absent; then only SASP is offered.
                 garretraKeySecure = keyLocalMachine.OpenSubKey("SOFTWARE\\Garretra Institute Inc.\\Common Data\\Shared Files\\Secure");
-
-                if (garretraKeySecure == null)
-                {
-                    // No keys
-                    return listDataSource;
-                }
 
                 // A key with no Path value yields only the file name appended to an empty prefix,
                 // which File.Exists resolves against the current directory.
                 bool rc2Installed = false;
                 // The only fail safe way to check if GARRETRA RC2/RC4 is installed is to
                 // check if tcpdcapi.dll exists
-                if (File.Exists(garretraKeySecure.GetValue("Path") + "\\tcpdcapi.dll"))
+                if (garretraKeySecure != null && File.Exists(garretraKeySecure.GetValue("Path") + "\\tcpdcapi.dll"))
                 {
                     rc2Installed = true;
                 }
@@ -119,8 +112,7 @@ namespace BRATALIA.Itconfig.Library.Utilities
             }
             finally
             {
-                // The finally block runs on the early return too, so both keys are closed
-                // whichever path is taken.
+                // Both keys are closed whichever path is taken.
                 if (garretraKeySecure != null)
                     garretraKeySecure.Close();
 
@@ -198,10 +190,7 @@ namespace BRATALIA.Itconfig.Library.Utilities
                                                 EncryptionLevels encryptionLevel,
                                                 string logicalName, string serverName, string svid)
         {
-            // The ServerDef is created through COM from its CLSID, so the object manager must be
-            // registered on the machine or this call throws.
-            ServerDef sd = (ServerDef)Activator.CreateInstance(Marshal.GetTypeFromCLSID(
-                                                        new Guid("D6979A27-6B31-11D5-BA37-00C04F81BC00")));
+            ServerDef sd = new ServerDef();
             
 
             sd.ClassIdentifier = classID;

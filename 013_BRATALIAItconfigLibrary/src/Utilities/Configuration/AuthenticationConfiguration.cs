@@ -155,11 +155,11 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
 
             // Nothing is written here; only the target paths are returned. AllUsers gives the
             // system file path followed by a newline, plus the user file path with no trailing
-            // newline when saveLogin is Save. Default leaves the result empty.
+            // newline when saveLogin is SaveCurrentUser. Default leaves the result empty.
             if (this.CurrentConfigFile == ConfigFile.AllUsers)
             {
                 output = this.AllUsersPath + this.SystemFileName + Environment.NewLine;
-                if (saveLogin == SaveUserFile.Save)
+                if (saveLogin == SaveUserFile.SaveCurrentUser)
                 {
                     output = output + this.CurrentUserPath + this.UserFileName ;
                 }

@@ -1214,8 +1214,8 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
         }
 
         /// <summary>
-        /// Each read creates a new COM ServerDef from the registered class ID and fills it from the
-        /// controls, so two reads give two separate objects. The protocol is always the bridge.
+        /// Each read creates a new ServerDef and fills it from the controls, so two reads give two
+        /// separate objects. The protocol is always the bridge.
         /// </summary>
         public SelviFen.IServerDef CurrentServerDef
         {
@@ -1223,9 +1223,7 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
             {
                 SelviFen.IServerDef myDef;
 
-                Guid garretraServerDefProgId = new Guid("D6979A27-6B31-11D5-BA37-00C04F81BC00");
-
-                myDef = (SelviFen.ServerDef) Activator.CreateInstance(Marshal.GetTypeFromCLSID(garretraServerDefProgId));
+                myDef = new SelviFen.ServerDef();
                 myDef.BridgeEncryptionAlgorithm = this.EncryptionAlgorithm;
                 myDef.BridgeEncryptionLevel = this.EncryptionLevel;
                 myDef.ClassIdentifier = "0217E202-B560-11DB-AD91-001083FF6836";

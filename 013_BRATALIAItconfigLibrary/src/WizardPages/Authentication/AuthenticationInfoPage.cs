@@ -4,10 +4,8 @@ using System.Configuration;
 using System.Text;
 using System.Windows.Forms;
 using BRATALIA.Itconfig.Library.WizardDialog;
-using BRATALIA.Itconfig.Library.Services;
 using BRATALIA.Itconfig.Library.Utilities;
 using BRATALIA.Itconfig.Library.Utilities.Configuration;
-using BRATALIA.Itconfig.Library.WizardDialog.Contracts;
 using BRATALIA.Itconfig.Library.Forms;
 using BRATALIA.Itconfig.Library.Properties;
 

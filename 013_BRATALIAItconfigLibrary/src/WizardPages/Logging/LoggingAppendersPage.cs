@@ -7,7 +7,6 @@ using System.Resources;
 using System.Windows.Forms;
 using BRATALIA.Itconfig.Library.Forms;
 using BRATALIA.Itconfig.Library.Utilities.Configuration;
-using BRATALIA.Itconfig.Library.Utilities.Constants;
 using BRATALIA.Itconfig.Library.WizardDialog;
 using PropResources = BRATALIA.Itconfig.Library.Properties.Resources;
 

@@ -40,7 +40,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Metadata
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MetadataInfoPage));
             BRATALIA.Itconfig.Library.Utilities.Configuration.MetadataConfiguration metadataConfiguration1 = new BRATALIA.Itconfig.Library.Utilities.Configuration.MetadataConfiguration();
-            SelviFen.IServerDef serverDef1 = (SelviFen.ServerDef)System.Activator.CreateInstance(System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new System.Guid("D6979A27-6B31-11D5-BA37-00C04F81BC00")));
+            SelviFen.IServerDef serverDef1 = new SelviFen.ServerDef();
             this.m_portErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.m_ctrlMetadataConfig = new BRATALIA.Itconfig.Library.Utilities.Configuration.MetadataConfigControl();
             ((System.ComponentModel.ISupportInitialize)(this.m_headerPicture)).BeginInit();
