@@ -3,12 +3,48 @@ namespace GARRETRA
     using System;
 
     /// <summary>
-    /// The workspace: Close ends it on the server.
+    /// The workspace: Close ends it on the server; LanguageService runs submitted programs.
     /// </summary>
     public interface IWorkspace
     {
         void Close();
+
+        LanguageService LanguageService { get; }
     }
+
+    /// <summary>
+    /// The workspace's language service: Submit runs a program, raising the language events as its
+    /// steps run; FlushLog and FlushList return (and remove) up to numchars of the log and of the
+    /// listing output.
+    /// </summary>
+    public interface ILanguageService
+    {
+        void Submit(string Pgm);
+
+        string FlushLog(int numchars);
+
+        string FlushList(int numchars);
+    }
+
+    public interface LanguageService : ILanguageService, CILanguageEvents_Event { }
+
+    /// <summary>The language service's event source.</summary>
+    public interface CILanguageEvents_Event
+    {
+        event CILanguageEvents_DatastepStartEventHandler DatastepStart;
+        event CILanguageEvents_DatastepCompleteEventHandler DatastepComplete;
+        event CILanguageEvents_ProcStartEventHandler ProcStart;
+        event CILanguageEvents_ProcCompleteEventHandler ProcComplete;
+        event CILanguageEvents_StepErrorEventHandler StepError;
+        event CILanguageEvents_SubmitCompleteEventHandler SubmitComplete;
+    }
+
+    public delegate void CILanguageEvents_DatastepStartEventHandler();
+    public delegate void CILanguageEvents_DatastepCompleteEventHandler();
+    public delegate void CILanguageEvents_ProcStartEventHandler(string Procname);
+    public delegate void CILanguageEvents_ProcCompleteEventHandler(string Procname);
+    public delegate void CILanguageEvents_StepErrorEventHandler();
+    public delegate void CILanguageEvents_SubmitCompleteEventHandler(int Sasrc);
 
     /// <summary>
     /// The workspace interface of Workspace_1_3Class and later, which adds

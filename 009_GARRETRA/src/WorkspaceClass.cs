@@ -20,6 +20,11 @@ namespace GARRETRA {
         [DispId(1610743811)]
         public virtual extern void Close();
         
+        public virtual extern GARRETRA.LanguageService LanguageService {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
         /// <summary>
         /// The result comes back as a bare IUnknown, so the caller must cast it to the interface it
         /// expects; a failed cast throws InvalidCastException rather than returning null.
@@ -62,6 +67,11 @@ namespace GARRETRA {
         [DispId(1610743811)]
         public virtual extern void Close();
         
+        public virtual extern GARRETRA.LanguageService LanguageService {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
         [DispId(1610743819)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
         public virtual extern object GetApplication([In] [MarshalAs(UnmanagedType.BStr)] string Application);
@@ -94,6 +104,11 @@ namespace GARRETRA {
         
         [DispId(1610743811)]
         public virtual extern void Close();
+        
+        public virtual extern GARRETRA.LanguageService LanguageService {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
         
         [DispId(1610743819)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
@@ -156,6 +171,11 @@ namespace GARRETRA {
         
         [DispId(1610743811)]
         public virtual extern void Close();
+        
+        public virtual extern GARRETRA.LanguageService LanguageService {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
         
         [DispId(1610743819)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
@@ -228,6 +248,11 @@ namespace GARRETRA {
         
         [DispId(1610743811)]
         public virtual extern void Close();
+        
+        public virtual extern GARRETRA.LanguageService LanguageService {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
         
         [DispId(1610743819)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
