@@ -126,7 +126,7 @@ namespace BRATALIA.Metadata
         private void FindFoundationRepository()
         {
             string repo;
-            SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
+            GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
             o.GetRepositories(out repo, 1, "");
 
             XmlDocument xDoc = new XmlDocument();
@@ -192,7 +192,7 @@ namespace BRATALIA.Metadata
 
         private void GetSoftwareComponentId()
         {
-            SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
+            GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
 
             XmlDocument xDoc = new XmlDocument();
             xDoc.LoadXml(" <GetMetadataObjects>\n                                <ReposId>" + _id + @"</ReposId>
@@ -238,13 +238,13 @@ namespace BRATALIA.Metadata
 
         private void GetTypeDefinitions()
         {
-            SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
+            GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
             XmlDocument xDoc = new XmlDocument();
             xDoc.LoadXml(" <GetMetadataObjects>\n                                <ReposId>" + _id + @"</ReposId>
                                 <Type>TypeDefinition</Type>
                                 <Objects/>
                                 <NS>GARRETRA</NS>
-                                <Flags>" + (SASOMI.CONSTANTS.OMI_GET_METADATA | SASOMI.CONSTANTS.OMI_ALL_SIMPLE).ToString() + @"</Flags>
+                                <Flags>" + (GARRETRAOMI.CONSTANTS.OMI_GET_METADATA | GARRETRAOMI.CONSTANTS.OMI_ALL_SIMPLE).ToString() + @"</Flags>
                                 <Options/>
                             </GetMetadataObjects>");
 
@@ -324,7 +324,7 @@ namespace BRATALIA.Metadata
                 string outRequest = "";
                 try
                 {
-                    SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
+                    GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
                     xDoc.LoadXml(" <GetUserFolders>\n                                        <Folder PersonName='" + System.Security.SecurityElement.Escape(MetaPerson) + @"' FolderName='Application Data'/>
                                     </GetUserFolders>");
 
@@ -368,7 +368,7 @@ namespace BRATALIA.Metadata
                 string outRequest = "";
                 try
                 {
-                    SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
+                    GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
                     xDoc.LoadXml(" <GetUserFolders>\n                                        <Folder PersonName='" + System.Security.SecurityElement.Escape(MetaPerson) + @"' FolderName='Home Folder'/>
                                     </GetUserFolders>");
 
@@ -405,8 +405,8 @@ namespace BRATALIA.Metadata
                 var xDoc = new XmlDocument();
                 string tNode = "";
 
-                SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
-                SASOMI.ISecurity sec = (SASOMI.ISecurity)o;
+                GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
+                GARRETRAOMI.ISecurity sec = (GARRETRAOMI.ISecurity)o;
                 string id;
                 sec.GetIdentity("", out id);
                 if (id.StartsWith("omsobj:", StringComparison.InvariantCultureIgnoreCase))
@@ -446,7 +446,7 @@ namespace BRATALIA.Metadata
                 string outRequest = "";
                 try
                 {
-                    SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
+                    GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
                     xDoc.LoadXml(" <GetUserFolders>\n                                        <Folder PersonName='" + System.Security.SecurityElement.Escape(MetaPerson) + @"' FolderName='My Folder'/>
                                     </GetUserFolders>");
 
@@ -1066,7 +1066,7 @@ namespace BRATALIA.Metadata
                         </GetMetadata>");
 
 
-            SASOMI.IOMI o = (SASOMI.IOMI)_userContext.GetRepository().IOmi;
+            GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
 
 
             string outRequest;

@@ -1,5 +1,4 @@
 using System.Security;
-using BRATALIA.AuthenticationService.SecureStringExtention;
 
 namespace BRATALIA.AuthenticationService.ClientUserContext
 {

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Xml;
 
 using log4net;
-using SASOMI;
+using GARRETRAOMI;
 using GARRETRACombridge;
 
 namespace BRATALIA.AuthenticationService.ClientUserContext
@@ -199,8 +199,8 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
 			if (!disposed) 
 			{
 				// This loops until the reference count reaches zero, so no runtime-callable
-				// reference keeps the server object alive.
-				if (disposeIomi && iOMI != null) 
+				// reference keeps the server object alive. A managed object has no such count.
+				if (disposeIomi && iOMI != null && Marshal.IsComObject(iOMI)) 
 				{
 					while (Marshal.ReleaseComObject(iOMI) > 0);
 				}
@@ -218,7 +218,7 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
 		private bool disposeIomi = false;
 		
 		[CLSCompliant(false)]
-		protected internal SASOMI.IOMI iOMI = null;
+		protected internal GARRETRAOMI.IOMI iOMI = null;
 		protected internal UserContext ownerUc = null; // the UserContext that is the UserContext this repo is part of.  
 			// used to try to get new connections if needed.
 	}

@@ -7,11 +7,8 @@ using System.Text;
 using System.Xml;
 using GARRETRACombridge;
 using SelviFen;
-using SASOMI;
-using GARRETRA.Shared.AddIns;
+using GARRETRAOMI;
 using BRATALIA.Utilities;
-using log4net;
-using log4net.Config;
 using LoggingConfigurator;
 using BRATALIA.AuthenticationService.SecureStringExtention;
 
@@ -1178,7 +1175,8 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
                     // Release the C++ Object Factory object.
                     if (objectFactory != null)
                     {
-                        while (Marshal.ReleaseComObject(objectFactory) > 0) ;
+                        if (Marshal.IsComObject(objectFactory))
+                            while (Marshal.ReleaseComObject(objectFactory) > 0) ;
                         objectFactory = null;
                     }
 

@@ -4,12 +4,6 @@ namespace SelviFen {
     using System.Runtime.InteropServices;
     
     
-    /// <summary>
-    /// TypeIdentifier ties this enum to the type library by its scope GUID and full name; renaming
-    /// the enum or changing either string breaks type equivalence with other assemblies that embed
-    /// it.
-    /// </summary>
-    [TypeIdentifierAttribute("d6979a14-6b31-11d5-ba37-00c04f81bc00", "SelviFen.RepositoryTypes")]
     public enum RepositoryTypes {
         
         /// <summary>
@@ -27,7 +21,6 @@ namespace SelviFen {
     /// The numeric values are the ones the COM server expects; renumbering a member changes which
     /// protocol the server sees.
     /// </summary>
-    [TypeIdentifierAttribute("d6979a14-6b31-11d5-ba37-00c04f81bc00", "SelviFen.Protocols")]
     public enum Protocols {
         
         /// <summary>
@@ -48,13 +41,11 @@ namespace SelviFen {
     }
     
     /// <summary>
-    /// Embedded COM interop type: ComImport plus TypeIdentifier lets the runtime match this
-    /// interface to the library's by GUID, so the GUID and member order must stay exactly as
-    /// declared.
+    /// COM interop type: ComImport lets the runtime match this interface to the library's by GUID,
+    /// so the GUID and member order must stay exactly as declared.
     /// </summary>
     [ComImport()]
     [GuidAttribute("D6979A26-6B31-11D5-BA37-00C04F81BC00")]
-    [TypeIdentifierAttribute()]
     public interface IServerDef {
         
         /// <summary>

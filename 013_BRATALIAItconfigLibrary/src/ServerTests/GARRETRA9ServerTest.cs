@@ -1,7 +1,7 @@
 using System;
 
 using GARRETRA;
-using SASOMI;
+using GARRETRAOMI;
 
 using BRATALIA.Itconfig.Library.Utilities;
 using System.Windows.Forms;

@@ -4,7 +4,7 @@ using System.Security;
 using BRATALIA.Itconfig.Library.Utilities;
 using BRATALIA.Itconfig.Library.Properties;
 
-using SASOMI;
+using GARRETRAOMI;
 
 using BRATALIA.Itconfig.Library.Forms;
 using BRATALIA.AuthenticationService.SecureStringExtention;
@@ -48,13 +48,13 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 
 			this.strXmlRepositories = null;
 
-			SASOMI.IOMI iOMI = null;
+			GARRETRAOMI.IOMI iOMI = null;
 
 			
 
 			try
 			{
-				iOMI = (SASOMI.IOMI)m_garretraObject;
+				iOMI = (GARRETRAOMI.IOMI)m_garretraObject;
 	
 				int flags = 0;
 				String bstrURI = String.Empty;
@@ -68,7 +68,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 					// false unless the server returns SASSEC_LOCAL_PW_SAVE with the value "1".
 					Array ainput =  new String[1,2] {{"sassec_local_pw_save", ""}}; 
 					
-					((SASOMI.ISecurity_1_1)iOMI).GetInfo("EnterprisePolicies", "", ref ainput, out ainfo);
+					((GARRETRAOMI.ISecurity_1_1)iOMI).GetInfo("EnterprisePolicies", "", ref ainput, out ainfo);
 
 					for (int i = ainfo.GetLowerBound(0); i <= ainfo.GetUpperBound(0); i++)
 					{

@@ -1,6 +1,6 @@
 using System;
 using SelviFen;
-using log4net;
+using GARRETRA;
 
 namespace BRATALIA.AuthenticationService.ConnectionFactory
 {
@@ -89,15 +89,15 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                     if (iface is IWorkspace)
                     {
                         SelviFen.ObjectKeeper oke;
-                        oke = (SelviFen.ObjectKeeper)Activator.CreateInstance(
-                            System.Type.GetTypeFromCLSID(new Guid("D6979A22-6B31-11D5-BA37-00C04F81BC00")));
+                        oke = new SelviFen.ObjectKeeper();
                         try { oke.RemoveObject(iface); }
                         catch (ArgumentException) { }
                     }
                     // ReleaseComObject returns the remaining reference count, so the loop stops at
                     // zero. Afterwards Interface still returns the wrapper, but it can no longer
-                    // be used to call the server.
-                    while (System.Runtime.InteropServices.Marshal.ReleaseComObject(iface) > 0) { } 
+                    // be used to call the server. A managed object has no such count.
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(iface))
+                        while (System.Runtime.InteropServices.Marshal.ReleaseComObject(iface) > 0) { } 
                 }
                 this.disposed = true;
                 // The object is already released, so the finalizer must not run again.

@@ -2,15 +2,13 @@ using log4net;
 using BRATALIA.AuthenticationService.ClientUserContext;
 using BRATALIA.Utilities;
 using SelviFen;
+using GARRETRA;
 using System;
 using System.Globalization;
-using System.Reflection.Emit;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using System.Text;
 using System.Security;
 using System.Threading;
-using BRATALIA.AuthenticationService.SecureStringExtention;
 
 namespace BRATALIA.AuthenticationService.ConnectionFactory
 {
@@ -60,8 +58,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
             {
                 // Logging must be on, because GetCreationLog is parsed below to find the machine
                 // actually reached.
-                ObjectFactoryMulti2 factory = (ObjectFactoryMulti2)Activator.CreateInstance(
-                    Type.GetTypeFromCLSID(new Guid("868CEB5F-4D78-43FC-96B4-F5B6C0341151")));
+                ObjectFactoryMulti2 factory = new ObjectFactoryMulti2();
 
                 factory.LogEnabled = true;
                 Repository repository = userContext.GetRepository();
@@ -124,7 +121,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                             {
                                 IProvideCredentials cHandler = userContext.CredentialsHandler;
                                 bool change = false;
-                                CredentialReason reason = CredentialReason.NO_CREDENTIALS;
+                                CredentialReason reason = CredentialReason.Missing;
 
                                 login = cHandler.GetCredentials((string)serverDef.MachineDNSName,
                                     serverDef.DomainName, logicalName, reason, false, out change);
@@ -164,7 +161,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                             {
                                 bool change = false;
                                 IProvideCredentials cHandler = userContext.CredentialsHandler;
-                                CredentialReason reason = CredentialReason.NO_CREDENTIALS;
+                                CredentialReason reason = CredentialReason.Missing;
                                 login = cHandler.GetCredentials((string)serverDef.MachineDNSName,
                                     serverDef.DomainName, logicalName, reason, false, out change);
 
@@ -195,8 +192,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                             if (createdObj is IWorkspace)
                             {
                                 SelviFen.ObjectKeeper oke;
-                                oke = (SelviFen.ObjectKeeper)Activator.CreateInstance(
-                                    Type.GetTypeFromCLSID(new Guid("D6979A22-6B31-11D5-BA37-00C04F81BC00")));
+                                oke = new SelviFen.ObjectKeeper();
                             
                                 // Seeded with the managed thread id, so a given thread produces
                                 // the same id sequence on every call. The loop advances past ids
@@ -260,7 +256,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                             // Credential failures and this status go to the outer handler. Other
                             // failures are logged at Info and the next definition is tried, unless
                             // this was the last one.
-                            if (ue.Reason != CredentialReason.NONE || 
+                            if (ue.Reason != CredentialReason.None || 
                                 ((IOMException) ue).Status == -2147219492)
                             {
                                 throw comEx;
@@ -309,7 +305,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                     UserContextException ue = new UserContextException(comEx.Message, comEx, login);
                     switch (ue.Reason)
                     {
-                        case CredentialReason.MISSING_CREDENTIALS:
+                        case CredentialReason.Missing:
                             // Picks the missing part. An empty password and empty user ID reports
                             // both, an empty password alone reports the password, and otherwise
                             // the user ID is reported.
@@ -329,11 +325,11 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                                     logicalName);
                             }
                             break;
-                        case CredentialReason.BAD_CREDENTIALS:
+                        case CredentialReason.Invalid:
                             exceptionMsg = string.Format(CultureInfo.InvariantCulture, "Failed to make {0} connection due to invalid UserID/Password for user {1}.",
                                 logicalName, login.UserID);
                             break;
-                        case CredentialReason.EXPIRED_CREDENTIALS:
+                        case CredentialReason.Expired:
                             exceptionMsg = string.Format(CultureInfo.InvariantCulture, "Failed to make {0} connection because password is expired for user {1}.",
                                 logicalName, login.UserID);
                             break;
@@ -356,7 +352,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                     log.Error(exceptionMsg);
                     // A retry happens only with a handler and a credential-related reason. In
                     // every other case the wrapped exception is thrown.
-                    if (userContext.CredentialsHandler != null && ue.Reason != CredentialReason.NONE)
+                    if (userContext.CredentialsHandler != null && ue.Reason != CredentialReason.None)
                     {
                         // credentialAttempts is static, so it counts across all calls. Once
                         // MaxRetries is reached, the catch ends and the method returns null.
