@@ -940,6 +940,11 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
                     MakeOMRConnectionFromConfigFiles();
                 }
             }
+            catch (UserContextException ue)
+            {
+                // Already handled, credential prompts included; handling it again would prompt anew.
+                throw ue;
+            }
             catch (Exception e)
             {
                 HandleException(e);

@@ -274,7 +274,7 @@ namespace SelviFen
         private COMException Failed(XmlElement attempt, int hresult, string message)
         {
             Add(attempt, "status", "0x" + hresult.ToString("x8", CultureInfo.InvariantCulture));
-            XmlElement description = Add(attempt, "description", "Failed to connect.");
+            XmlElement description = Add(attempt, "description", "Failed to connect. ");
             XmlElement exception = Add(Add(description, "Exceptions", null), "Exception", null);
             Add(exception, "GARRETRAMessage", message);
             Log(attempt);

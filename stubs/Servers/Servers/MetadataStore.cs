@@ -46,7 +46,9 @@ namespace GARRETRAServers
                 string path = Environment.GetEnvironmentVariable(PathVariable);
                 if (string.IsNullOrEmpty(path))
                 {
-                    path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(MetadataStore).Assembly.Location), "MetadataStore.xml");
+                    // CodeBase, not Location: a shadow-copied assembly (test runners) lies elsewhere than its files.
+                    string assembly = new Uri(typeof(MetadataStore).Assembly.CodeBase).LocalPath;
+                    path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly), "MetadataStore.xml");
                 }
                 return System.IO.Path.GetFullPath(path);
             }
