@@ -219,9 +219,9 @@ namespace SelviFen
 
             MetadataStore store = Store;
             XmlElement login;
+            ServerDef defined = null;
             lock (store.Document)
             {
-                ServerDef defined = null;
                 foreach (ServerDef candidate in new ServerDefs(store))
                 {
                     if (string.Equals(candidate.ClassIdentifier, classIdentifier, StringComparison.OrdinalIgnoreCase)
@@ -251,7 +251,7 @@ namespace SelviFen
                 }
             }
 
-            object server = create(serverDef, host, login, store);
+            object server = create(defined, host, login, store);
             Add(attempt, "status", "0x0");
             Add(attempt, "description", "Connected.");
             Log(attempt);

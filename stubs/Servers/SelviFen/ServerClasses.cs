@@ -1,6 +1,8 @@
 // Stands in for the outside object factory's class registration (namespace SelviFen): the stand-in server that
 // the factory creates for a definition's class identifier. A class is registered with the function that creates
-// its server for a definition, the host the client connected to and the store's login that connected.
+// its server for the store's definition of the server that answered, the host the client connected to and the
+// store's login that connected. An object spawner serves the servers that its ServerComponent holds under
+// ServedComponents.
 namespace SelviFen
 {
     using System;
@@ -29,6 +31,10 @@ namespace SelviFen
                 Register(classIdentifier, (def, host, login, store) =>
                     new GenericServer(def.ClassIdentifier, Convert.ToString(def.LogicalName, CultureInfo.InvariantCulture), def.Name, host, login.GetAttribute("UserID")));
             }
+            Register(ObjectSpawnerServer.ClassId, (def, host, login, store) =>
+                new ObjectSpawnerServer(Convert.ToString(def.LogicalName, CultureInfo.InvariantCulture), def.Name, host, login.GetAttribute("UserID"),
+                    store.Members(store.Find(def.ID), "ServedComponents").ConvertAll(served => new ObjectSpawnerServer.DefinedServer(
+                        store.Holder(served, "UsingComponents").GetAttribute("Name"), served.GetAttribute("Name"), served.GetAttribute("ClassIdentifier")))));
         }
 
         public static void Register(string classIdentifier, CreateServer create)
