@@ -8,6 +8,7 @@ using System.Globalization;
 using log4net;
 using BRATALIA.Itconfig.Library.Forms;
 using BRATALIA.Itconfig.Library.Utilities;
+using GARRETRA;
 
 namespace BRATALIA.Itconfig.Library.ServerTests
 {

@@ -234,8 +234,8 @@ namespace BRATALIA.Itconfig.Library.WizardDialog
 		}
 
 		/// <summary>
-		/// Shows the page at the index. A page that refuses activation leaves the previous page
-		/// shown, with its buttons as they were.
+		/// Shows the page at the index, its buttons back at their default texts. A page that
+		/// refuses activation leaves the previous page shown, with its buttons as they were.
 		/// </summary>
 		private void ActivatePage(int index)
 		{
@@ -254,6 +254,11 @@ namespace BRATALIA.Itconfig.Library.WizardDialog
 			{
 				oldPage.Visible = false;
 			}
+
+			// Each page starts from the default button texts and sets its own in OnSetActive.
+			SetNextText(null);
+			SetFinishText(null);
+			SetCancelText(null);
 
 			if (!newPage.OnSetActive() && oldPage != null && oldPage != newPage)
 			{

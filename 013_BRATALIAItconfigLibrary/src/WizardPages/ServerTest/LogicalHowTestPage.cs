@@ -75,8 +75,6 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest
 				return false;
 			}
 
-			// LogicalTestPage relabels Next, so its text is set back when returning from there.
-			Wizard.SetNextText(null);
 			Wizard.SetCancelText(null);
 			Wizard.SetWizardButtons(WizardButtons.Back | WizardButtons.Next);
 			return true;
