@@ -1,0 +1,114 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests.Wizard
+{
+    /// <summary>J1: the wizard opens on MainPage with the client diagnostics, Next follows the chosen
+    /// route, Help shows the page's help and Cancel asks before it closes.</summary>
+    public class MainPageTests : IDisposable
+    {
+        private static readonly Assembly Library = typeof(BRATALIA.Itconfig.Library.Launcher).Assembly;
+        private static readonly ResourceManager Strings =
+            new ResourceManager("BRATALIA.Itconfig.Library.Properties.Resources", Library);
+
+        private readonly Form wizard;
+
+        public MainPageTests()
+        {
+            wizard = (Form)Activator.CreateInstance(Library.GetType("BRATALIA.Itconfig.Library.Forms.ITConfigWizardForm", true), true);
+            wizard.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            wizard.Dispose();
+        }
+
+        [Fact]
+        public void OpensOnMainPageWithTheClientDiagnostics()
+        {
+            Assert.Equal("MainPage", Page.Name);
+            object diagnostics = Activator.CreateInstance(
+                Library.GetType("BRATALIA.Itconfig.Library.Utilities.GARRETRAClientDiagnostics", true), true);
+            string expected = (string)diagnostics.GetType().GetProperty("ClientDiagnostics").GetValue(diagnostics, null);
+            Assert.NotEmpty(expected);
+            Assert.Equal(Lines(expected), Lines(Find<RichTextBox>(Page, "m_textDiagnostics").Text));
+            Assert.Equal(Strings.GetString("IDS_EXIT"), Find<Button>(wizard, "m_cancelButton").Text);
+        }
+
+        [Theory]
+        [InlineData("m_radioTest", "HowTestPage")]
+        [InlineData("m_radioMetadata", "MetadataUserPage")]
+        [InlineData("m_radioLogging", "LoggingUserPage")]
+        public void NextGoesToTheChosenRoutesPage(string route, string page)
+        {
+            Find<RadioButton>(Page, route).Checked = true;
+            Click("m_nextButton");
+            Assert.Equal(page, Page.Name);
+        }
+
+        [Fact]
+        public void HelpShowsThePagesHelp()
+        {
+            string shown = WhileShown("DisplayHelpForm", () => Click("m_helpButton"),
+                help => Find<RichTextBox>(help, "m_rtbHelp").Text);
+            Assert.StartsWith(Lines(Strings.GetString("MainPage")), Lines(shown));
+        }
+
+        [Fact]
+        public void CancelAsksThenCloses()
+        {
+            WhileShown("MessageBoxForm", () => Click("m_cancelButton"), box => box.DialogResult = DialogResult.No);
+            Assert.True(wizard.Visible);
+            WhileShown("MessageBoxForm", () => Click("m_cancelButton"), box => box.DialogResult = DialogResult.Yes);
+            Assert.False(wizard.Visible);
+            Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+        }
+
+        private Control Page
+        {
+            get { return wizard.Controls.OfType<UserControl>().Single(page => page.Visible); }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private void Click(string button)
+        {
+            Find<Button>(wizard, button).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static string Lines(string text)
+        {
+            return text.Replace("\r\n", "\n").TrimEnd();
+        }
+
+        /// <summary>Runs open, which shows a modal form of the given type; reads that form and closes it.</summary>
+        private static T WhileShown<T>(string formType, Action open, Func<Form, T> read)
+        {
+            T result = default(T);
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == formType);
+                    if (modal == null) return;
+                    timer.Stop();
+                    result = read(modal);
+                    modal.Close();
+                };
+                timer.Start();
+                open();
+            }
+            return result;
+        }
+    }
+}
