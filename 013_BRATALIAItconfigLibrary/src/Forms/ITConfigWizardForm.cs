@@ -46,7 +46,9 @@ namespace BRATALIA.Itconfig.Library.Forms
             new LoggingSettingsPage(),
             new LoggingAppendersPage(),
             new LoggingLoggersPage(),
-            new AuthenticationUserPage()} );
+            new AuthenticationUserPage(),
+            new AuthenticationInfoPage(),
+            new AuthenticationClearSettingsPage()} );
       }
       #region Wizard form generated code
       /// <summary>

@@ -22,6 +22,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages {
 		private System.Windows.Forms.RadioButton m_radioLogging;
 		private System.Windows.Forms.RichTextBox	m_textDiagnostics;
 		private System.Windows.Forms.RadioButton m_radioMetadata;
+		private System.Windows.Forms.RadioButton m_radioAuthentication;
 
 		/// <summary>
 		/// Required designer variable.
@@ -58,6 +59,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages {
 			this.m_radioMetadata = new System.Windows.Forms.RadioButton();
 			this.m_labelDescription2 = new System.Windows.Forms.Label();
 			this.m_radioLogging = new System.Windows.Forms.RadioButton();
+			this.m_radioAuthentication = new System.Windows.Forms.RadioButton();
 			this.m_textDiagnostics = new System.Windows.Forms.RichTextBox();
 			((System.ComponentModel.ISupportInitialize)(this.m_watermarkPicture)).BeginInit();
 			this.SuspendLayout();
@@ -98,6 +100,11 @@ namespace BRATALIA.Itconfig.Library.WizardPages {
 			resources.ApplyResources(this.m_radioLogging, "m_radioLogging");
 			this.m_radioLogging.Name = "m_radioLogging";
 			// 
+			// m_radioAuthentication
+			// 
+			resources.ApplyResources(this.m_radioAuthentication, "m_radioAuthentication");
+			this.m_radioAuthentication.Name = "m_radioAuthentication";
+			// 
 			// m_textDiagnostics
 			// 
 			this.m_textDiagnostics.BackColor = System.Drawing.SystemColors.Window;
@@ -109,6 +116,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages {
 			// MainPage
 			// 
 			this.Controls.Add(this.m_textDiagnostics);
+			this.Controls.Add(this.m_radioAuthentication);
 			this.Controls.Add(this.m_radioLogging);
 			this.Controls.Add(this.m_labelDescription2);
 			this.Controls.Add(this.m_radioMetadata);
@@ -120,6 +128,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages {
 			this.Controls.SetChildIndex(this.m_radioMetadata, 0);
 			this.Controls.SetChildIndex(this.m_labelDescription2, 0);
 			this.Controls.SetChildIndex(this.m_radioLogging, 0);
+			this.Controls.SetChildIndex(this.m_radioAuthentication, 0);
 			this.Controls.SetChildIndex(this.m_textDiagnostics, 0);
 			this.Controls.SetChildIndex(this.m_titleLabel, 0);
 			this.Controls.SetChildIndex(this.m_watermarkPicture, 0);
@@ -214,6 +223,9 @@ namespace BRATALIA.Itconfig.Library.WizardPages {
 			
 			} else if (m_radioLogging.Checked) {
 				return "LoggingUserPage";
+
+			} else if (m_radioAuthentication.Checked) {
+				return "AuthenticationUserPage";
 			}
 			return null;
 		}

@@ -153,22 +153,30 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
         {
             string output = String.Empty;
 
-            // Nothing is written here; only the target paths are returned. AllUsers gives the
-            // system file path followed by a newline, plus the user file path with no trailing
-            // newline when saveLogin is SaveCurrentUser. Default leaves the result empty.
+            // The written paths are returned. AllUsers writes the machine-wide system file (with
+            // the login only when saveLogin is SaveAllUsers) followed by a newline, plus the
+            // current user's login file, with no trailing newline, when saveLogin is
+            // SaveCurrentUser. Default writes nothing and leaves the result empty.
             if (this.CurrentConfigFile == ConfigFile.AllUsers)
             {
-                output = this.AllUsersPath + this.SystemFileName + Environment.NewLine;
+                Directory.CreateDirectory(this.AllUsersPath);
+                output = WriteConfigFile(this.AllUsersPath + this.SystemFileName, true, saveLogin == SaveUserFile.SaveAllUsers,
+                    this.Repository, this.WebServiceUri, this.UserId, this.SecurePassword, this.Domain) + Environment.NewLine;
                 if (saveLogin == SaveUserFile.SaveCurrentUser)
                 {
-                    output = output + this.CurrentUserPath + this.UserFileName ;
+                    Directory.CreateDirectory(this.CurrentUserPath);
+                    output = output + WriteConfigFile(this.CurrentUserPath + this.UserFileName, false, true,
+                        this.Repository, this.WebServiceUri, this.UserId, this.SecurePassword, this.Domain);
                 }
             }
             else if (this.CurrentConfigFile == ConfigFile.CurrentUser)
             {
-                // In CurrentUser mode the per-user login file is deleted whatever saveLogin says,
-                // and its path is never returned.
-                output = this.CurrentUserPath + this.SystemFileName + Environment.NewLine;
+                // In CurrentUser mode the login, when saved, goes into the per-user system file;
+                // the per-user login file is deleted whatever saveLogin says, and its path is
+                // never returned.
+                Directory.CreateDirectory(this.CurrentUserPath);
+                output = WriteConfigFile(this.CurrentUserPath + this.SystemFileName, true, saveLogin == SaveUserFile.SaveCurrentUser,
+                    this.Repository, this.WebServiceUri, this.UserId, this.SecurePassword, this.Domain) + Environment.NewLine;
                 DeleteCurrentUserUserInfo();
             }
 
@@ -211,8 +219,7 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                     string domain,
                     SaveUserFile saveLogin)
         {
-            // The values are only held in memory. The returned paths tell the caller where to
-            // write them.
+            // The values are kept and then written; the written paths are returned.
             this.Repository = repository;
             this.WebServiceUri = uri;
             this.UserId = userid;
@@ -235,9 +242,7 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
             string domain,
             SaveUserFile saveLogin)
         {
-            string localPath = path;
-
-            return localPath;
+            return SaveAuthConfigFileAs(path, repository, uri, userid, SecureStringExtention.ConvertToSecureString(password), domain, saveLogin);
         }
 
         /// <summary>
@@ -253,9 +258,45 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
             string domain,
             SaveUserFile saveLogin)
         {
-            string localPath = path;
+            // One system file at the given path, holding the login unless saveLogin is NoSave.
+            return WriteConfigFile(path, true, saveLogin != SaveUserFile.NoSave, repository, uri, userid, password, domain);
+        }
 
-            return localPath;
+        /// <summary>
+        /// Writes a system file (a Repository root with the repository, the web service URI and
+        /// its domain) or a user file (an AuthenticationDomain root), in the shape ParseConfigFile
+        /// reads. The login goes under the domain only when saveLogin is true; the password is
+        /// stored as the text ParseConfigFile reads back. Returns the path.
+        /// </summary>
+        private static string WriteConfigFile(string path, bool systemFile, bool saveLogin, string repository,
+            Uri uri, string userid, SecureString password, string domain)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
+            XmlElement xmlElemDomain = doc.CreateElement("AuthenticationDomain");
+            xmlElemDomain.SetAttribute("Name", domain);
+            if (systemFile)
+            {
+                XmlElement xmlElemRoot = (XmlElement)doc.AppendChild(doc.CreateElement("Repository"));
+                XmlElement xmlElemProperty = (XmlElement)xmlElemRoot.AppendChild(doc.CreateElement("Property"));
+                xmlElemProperty.SetAttribute("PropertyName", "Repository");
+                xmlElemProperty.SetAttribute("DefaultValue", repository);
+                XmlElement xmlElemService = (XmlElement)xmlElemRoot.AppendChild(doc.CreateElement("AuthenticationWebService"));
+                xmlElemService.SetAttribute("URI", uri != null ? uri.AbsoluteUri : String.Empty);
+                xmlElemService.AppendChild(xmlElemDomain);
+            }
+            else
+            {
+                doc.AppendChild(xmlElemDomain);
+            }
+            if (saveLogin)
+            {
+                XmlElement xmlElemLogin = (XmlElement)xmlElemDomain.AppendChild(doc.CreateElement("Logins")).AppendChild(doc.CreateElement("Login"));
+                xmlElemLogin.SetAttribute("UserID", userid);
+                xmlElemLogin.SetAttribute("Password", SecureStringExtention.ConvertToString(password));
+            }
+            doc.Save(path);
+            return path;
         }
 
         #endregion Saving
