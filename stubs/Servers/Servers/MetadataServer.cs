@@ -177,7 +177,11 @@ namespace GARRETRAServers
             }
         }
 
-        /// <summary>EnterprisePolicies: the rows of the EnterprisePolicy elements (Name, Value) of the names asked.</summary>
+        /// <summary>
+        /// EnterprisePolicies: a row (the name asked, in upper case, and the Value) for each EnterprisePolicy element
+        /// of a name asked. The store names a policy without the prefix of the server's maker: an element answers a
+        /// name that equals its Name, or whose part after the first underscore does.
+        /// </summary>
         public void GetInfo(string InfoType, string Options, ref Array Input, out Array Output)
         {
             if (InfoType != "EnterprisePolicies")
@@ -190,9 +194,11 @@ namespace GARRETRAServers
                 for (int i = Input.GetLowerBound(0); i <= Input.GetUpperBound(0); i++)
                 {
                     string name = ((string)Input.GetValue(i, 0)).ToUpperInvariant();
+                    string unprefixed = name.Substring(name.IndexOf('_') + 1);
                     foreach (XmlElement policy in m_store.Document.SelectNodes("//EnterprisePolicy"))
                     {
-                        if (policy.GetAttribute("Name").ToUpperInvariant() == name)
+                        string policyName = policy.GetAttribute("Name").ToUpperInvariant();
+                        if (policyName == name || policyName == unprefixed)
                         {
                             rows.Add(new[] { name, policy.GetAttribute("Value") });
                         }
