@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using BRATALIA.Itconfig.Library;
+using BRATALIA.Itconfig.Library.Utilities;
 
 namespace BRATALIA.Itconfig.Client
 {
@@ -17,6 +18,8 @@ namespace BRATALIA.Itconfig.Client
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			// The pages read and write their files in these folders and expect them to exist.
+			StaticMethods.CreateDefaultFolders();
 
 			if (args.Length == 0)
 			{

@@ -18,7 +18,7 @@ namespace Tests.Logging
         public ARMAppenderTests()
         {
             Log4netFiles.Reset();
-            // The type names no assembly, as the logging wizard writes it; 007's assembly is loaded by this test's reference.
+            // The type names no assembly: 007's assembly is found because this test's reference loaded it.
             GC.KeepAlive(typeof(ARMAppender));
             string config = Path.Combine(Log4netFiles.NewFolder(), "arm.xml");
             File.WriteAllText(config,

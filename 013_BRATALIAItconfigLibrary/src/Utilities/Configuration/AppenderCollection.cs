@@ -48,6 +48,7 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                         break;
 
                     case "log4net.Appender.ARMAppender":
+                    case "log4net.Appender.ARMAppender, log4netAppender":
                         appender = new ARMAppender(element);
                         break;
 
@@ -264,7 +265,8 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                         }
                     }
 
-                    typeAttribute.Value = "log4net.Appender.ARMAppender";
+                    // Assembly-qualified, so that log4net loads the appender's assembly itself.
+                    typeAttribute.Value = "log4net.Appender.ARMAppender, log4netAppender";
                 }
 
                 // The type attribute is appended after name. An appender matching none of the

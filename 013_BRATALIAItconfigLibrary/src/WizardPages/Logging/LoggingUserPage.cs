@@ -65,9 +65,8 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
 
 
 		/// <summary>
-		/// On an XML error the message is shown and the wizard still moves on, with
-		/// CurrentLoggingConfiguration keeping its previous value. retVal stays null only when
-		/// neither radio is checked.
+		/// On an XML error the message is shown and the wizard stays on this page. retVal also
+		/// stays null when neither radio is checked.
 		/// </summary>
 		protected internal override string OnWizardNext()
 		{
@@ -83,13 +82,12 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
 				{
 					configFile = new LoggingConfiguration(LoggingConfigFile.CurrentUser);
 					bwf.CurrentLoggingConfiguration = configFile;
+					retVal = "LoggingSettingsPage";
 				}
 				catch(System.Xml.XmlException ex)
 				{
 					StaticMethods.DisplayException(ex);
 				}
-
-				retVal = "LoggingSettingsPage";
                 
 			}
 			else if(this.m_radioAllUsers.Checked)
@@ -98,13 +96,12 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
 				{
 					configFile = new LoggingConfiguration(LoggingConfigFile.AllUsers);
 					bwf.CurrentLoggingConfiguration = configFile;
+					retVal = "LoggingSettingsPage";
 				}
                 catch (System.Xml.XmlException ex)
                 {
 					StaticMethods.DisplayException(ex);
 				}
-
-				retVal = "LoggingSettingsPage";
 			}
 			
 			return retVal;
