@@ -27,7 +27,9 @@ namespace Tests.AuthenticationWizard
 
         public AuthenticationWizardTests()
         {
-            Directory.CreateDirectory(root);
+            // The start creates both folders (StaticMethods.CreateDefaultFolders).
+            Directory.CreateDirectory(Path.Combine(root, "all", Folder));
+            Directory.CreateDirectory(Path.Combine(root, "user", Folder));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "user"));
         }
 
@@ -85,10 +87,7 @@ namespace Tests.AuthenticationWizard
         public void ClearDeletesExactlyTheChosenFiles()
         {
             foreach (string file in new[] { "all/" + Folder + "serverinfo.xml", "user/" + Folder + "serverinfo.xml", "user/" + Folder + "userinfo.xml" })
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(root, file)));
                 File.WriteAllText(Path.Combine(root, file), "<Repository />");
-            }
             Open("m_radioClearSettings");
             Assert.Equal("AuthenticationClearSettingsPage", Page.Name);
             Assert.True(new[] { "m_cbAllUsers", "m_cbCurrentServer", "m_cbCurrentUser" }.All(box => Find<CheckBox>(box).Enabled));

@@ -159,12 +159,10 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
             // SaveCurrentUser. Default writes nothing and leaves the result empty.
             if (this.CurrentConfigFile == ConfigFile.AllUsers)
             {
-                Directory.CreateDirectory(this.AllUsersPath);
                 output = WriteConfigFile(this.AllUsersPath + this.SystemFileName, true, saveLogin == SaveUserFile.SaveAllUsers,
                     this.Repository, this.WebServiceUri, this.UserId, this.SecurePassword, this.Domain) + Environment.NewLine;
                 if (saveLogin == SaveUserFile.SaveCurrentUser)
                 {
-                    Directory.CreateDirectory(this.CurrentUserPath);
                     output = output + WriteConfigFile(this.CurrentUserPath + this.UserFileName, false, true,
                         this.Repository, this.WebServiceUri, this.UserId, this.SecurePassword, this.Domain);
                 }
@@ -174,7 +172,6 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                 // In CurrentUser mode the login, when saved, goes into the per-user system file;
                 // the per-user login file is deleted whatever saveLogin says, and its path is
                 // never returned.
-                Directory.CreateDirectory(this.CurrentUserPath);
                 output = WriteConfigFile(this.CurrentUserPath + this.SystemFileName, true, saveLogin == SaveUserFile.SaveCurrentUser,
                     this.Repository, this.WebServiceUri, this.UserId, this.SecurePassword, this.Domain) + Environment.NewLine;
                 DeleteCurrentUserUserInfo();
