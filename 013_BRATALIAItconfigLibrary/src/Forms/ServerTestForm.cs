@@ -46,6 +46,7 @@ namespace BRATALIA.Itconfig.Library.Forms
         private const string CLSID_STP_SERVICE = "15931E31-667F-11D5-8804-00C04F35AC8C";
         private const string CLSID_OLAP_CUBE_SERVICE = "F3F46472-1E31-11D5-87C2-00C04F38F9F6";
         private const string CLSID_OBJECT_SPAWNER = "6A829631-BE4A-4CFF-82F6-B378705DF34C";
+        private const string CLSID_TABLE_SERVER = "e803e04b-aaf0-4c74-86a6-f7008aa702dc";
 
 		private static readonly log4net.ILog log = log4net.LogManager.GetLogger( MethodBase.GetCurrentMethod().DeclaringType );
 
@@ -251,6 +252,9 @@ namespace BRATALIA.Itconfig.Library.Forms
                 case CLSID_OBJECT_SPAWNER:
                     m_garretraServer = new ZalnoFenTest(m_serverDef, this, m_username, m_password);
                     break;
+                case CLSID_TABLE_SERVER:
+                    m_garretraServer = new RenbeNorTest(m_serverDef, this, m_username, m_password);
+                    break;
                 default: 
                     break;
             }
@@ -277,6 +281,9 @@ namespace BRATALIA.Itconfig.Library.Forms
                     break;
                 case CLSID_OBJECT_SPAWNER:
                     m_garretraServer = new ZalnoFenTest(m_userContext, m_logicalName, m_serverName, this);
+                    break;
+                case CLSID_TABLE_SERVER:
+                    m_garretraServer = new RenbeNorTest(m_userContext, m_logicalName, m_serverName, this);
                     break;
                 default:
                     break;

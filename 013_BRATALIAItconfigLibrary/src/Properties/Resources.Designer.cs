@@ -927,6 +927,11 @@ namespace BRATALIA.Itconfig.Library.Properties {
                 return ResourceManager.GetString("IDS_SERVER_SPAWNER", resourceCulture);
             }
         }
+        internal static string IDS_SERVER_TABLE {
+            get {
+                return ResourceManager.GetString("IDS_SERVER_TABLE", resourceCulture);
+            }
+        }
         internal static string IDS_SERVER_STP {
             get {
                 return ResourceManager.GetString("IDS_SERVER_STP", resourceCulture);

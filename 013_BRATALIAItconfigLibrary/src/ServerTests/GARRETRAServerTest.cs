@@ -183,6 +183,11 @@ namespace BRATALIA.Itconfig.Library.ServerTests
                 }
                 ConnectionFailed(ex);
 			}
+			finally
+			{
+				// Connected, failed or cancelled, the attempt is over and TestServer stops waiting.
+				this.m_connectionComplete.Set() ;
+			}
 
 		}
 
@@ -208,8 +213,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 			this.m_garretraObject = this.m_garretraConnection.Interface;
 
 			// A cancel may arrive while CreateObjectByUserContext is still blocking. In that case
-			// a Workspace is closed at once, any other object is left for CloseObjects, and the
-			// completion event stays unset.
+			// a Workspace is closed at once and any other object is left for CloseObjects.
 			if(this.m_cancelTest)
 			{
 				// the connection has finished but the test was canceled
@@ -275,8 +279,8 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 			// only at this call.
 			this.m_garretraObject = this.m_objFactory.CreateObjectByServer( this.m_garretraObjectName, true, this.m_garretraServerDef, this.m_username, AuthenticationService.SecureStringExtention.SecureStringExtention.ConvertToString(this.m_password) ) ;
 			// Creating the object can block for a long time. A cancel that arrives meanwhile is
-			// honoured here: a Workspace is closed at once, any other object is left for
-			// CloseObjects, and the completion event stays unset.
+			// honoured here: a Workspace is closed at once and any other object is left for
+			// CloseObjects.
 			if(this.m_cancelTest)
 			{
 				// the connection has finished but the test was canceled

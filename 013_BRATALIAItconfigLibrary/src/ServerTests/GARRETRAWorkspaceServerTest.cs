@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
 using System.Threading;
@@ -64,6 +65,81 @@ namespace BRATALIA.Itconfig.Library.ServerTests
             :
             base(userContext, logicalName, serverName, frmServerTest)
         {
+        }
+
+        #endregion
+
+        #region Test
+
+        /// <summary>
+        /// The program submitted to the workspace: one data step and one procedure step.
+        /// </summary>
+        private const string TEST_PROGRAM = "data work.itconfig; test = 1; run; proc print data=work.itconfig; run;";
+
+        /// <summary>
+        /// The events that TEST_PROGRAM raises: DatastepStart, DatastepComplete, ProcStart,
+        /// ProcComplete and SubmitComplete.
+        /// </summary>
+        private const int EXPECTED_EVENTS = 5;
+
+        /// <summary>
+        /// After the connection, status and information tests, submits TEST_PROGRAM and logs the
+        /// program's log and output and the language events it raised. The test fails when no
+        /// event arrived or a step reported an error.
+        /// </summary>
+        public override void TestServer()
+        {
+            base.TestServer();
+            if (!m_isServerConnected)
+            {
+                return;
+            }
+
+            UpdateStatusText(Resources.IDS_STATUS_TESTWORKSPACE);
+            IncrementProgressBar();
+            try
+            {
+                m_garretraWorkspace = (Workspace)m_garretraObject;
+                m_sbEventLog = new StringBuilder();
+                LanguageService languageService = m_garretraWorkspace.LanguageService;
+                languageService.DatastepStart += LanguageService_DatastepStart;
+                languageService.DatastepComplete += LanguageService_DatastepComplete;
+                languageService.ProcStart += LanguageService_ProcStart;
+                languageService.ProcComplete += LanguageService_ProcComplete;
+                languageService.StepError += LanguageService_StepError;
+                languageService.SubmitComplete += LanguageService_SubmitComplete;
+                languageService.Submit(TEST_PROGRAM);
+                IncrementProgressBar();
+
+                m_statusWriter.WriteLine();
+                m_statusWriter.WriteLine(Resources.IDS_WORKSPACEINFO);
+                m_statusWriter.WriteLine();
+                m_statusWriter.WriteLine(Resources.IDS_SASLOG_OUTPUT);
+                m_statusWriter.WriteLine(languageService.FlushLog(Int32.MaxValue));
+                m_statusWriter.WriteLine(Resources.IDS_SASLIST_OUTPUT);
+                m_statusWriter.WriteLine(languageService.FlushList(Int32.MaxValue));
+                m_statusWriter.WriteLine(Resources.IDS_EVENT_OUTPUT);
+                m_statusWriter.Write(m_sbEventLog.ToString());
+                m_statusWriter.WriteLine(Resources.IDS_EVENTS_TOTAL + m_intEventCount.ToString(CultureInfo.CurrentCulture));
+                m_statusWriter.WriteLine(Resources.IDS_EVENTS_EXPECTED + EXPECTED_EVENTS.ToString(CultureInfo.CurrentCulture));
+                m_statusWriter.WriteLine(Resources.IDS_EVENTS_ERRORS + m_intErrorCount.ToString(CultureInfo.CurrentCulture));
+                m_statusWriter.WriteLine();
+
+                if (m_intEventCount == 0 || m_intErrorCount > 0)
+                {
+                    string message = m_intEventCount == 0 ? Resources.ERR_NOEVENTS : Resources.ERR_EVENTS;
+                    m_statusWriter.WriteLine(message);
+                    TestFailed(new ApplicationException(message));
+                    return;
+                }
+                IncrementProgressBar();
+                TestSuccessful();
+            }
+            catch (COMException comEx)
+            {
+                LogCOMException(comEx);
+                TestFailed(comEx);
+            }
         }
 
         #endregion

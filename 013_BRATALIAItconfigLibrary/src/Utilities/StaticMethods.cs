@@ -52,6 +52,8 @@ namespace BRATALIA.Itconfig.Library.Utilities
                 Resources.IDS_SERVER_STP, "15931E31-667F-11D5-8804-00C04F35AC8C");
             listDataSource.ServerTypes.AddServerTypesRow(
                 Resources.IDS_SERVER_SPAWNER, "6A829631-BE4A-4CFF-82F6-B378705DF34C");
+            listDataSource.ServerTypes.AddServerTypesRow(
+                Resources.IDS_SERVER_TABLE, "e803e04b-aaf0-4c74-86a6-f7008aa702dc");
 
             // The numeric value stored with each protocol row is the value bound to the selection,
             // so the order of the four rows and their numbers must stay paired.
