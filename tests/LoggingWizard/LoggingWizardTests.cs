@@ -213,7 +213,7 @@ namespace Tests.LoggingWizard
             Find<RadioButton>(Page, "m_radioCurrentUser").Checked = true;
             Click("m_nextButton");
 
-            Assert.Single(shown);
+            Assert.EndsWith(new System.Xml.XmlException().Message, shown.Single());
             Assert.Equal("LoggingUserPage", Page.Name);
             Assert.Equal(text, File.ReadAllText(file));
         }
