@@ -104,8 +104,7 @@ namespace Tests.AuthenticationWizard
         private void Open(string scope)
         {
             wizard = (Form)Activator.CreateInstance(Library.GetType("BRATALIA.Itconfig.Library.Forms.ITConfigWizardForm", true), true);
-            wizard.Show();
-            Application.DoEvents();
+            Tests.Wizard.WizardWindow.ShowLoaded(wizard);
             Check("m_radioAuthentication");
             Click("m_nextButton");
             Assert.Equal("AuthenticationUserPage", Page.Name);

@@ -20,8 +20,7 @@ namespace Tests.Wizard
         public MainPageTests()
         {
             wizard = (Form)Activator.CreateInstance(Library.GetType("BRATALIA.Itconfig.Library.Forms.ITConfigWizardForm", true), true);
-            wizard.Show();
-            Application.DoEvents();
+            Tests.Wizard.WizardWindow.ShowLoaded(wizard);
         }
 
         public void Dispose()
