@@ -47,6 +47,9 @@ namespace BRATALIA.Itconfig.Library.Utilities
 		protected WorkerThreadBase()
 		{
 			m_Thread = new Thread(new ThreadStart(StartThread));
+			// A background thread, so that a lookup whose control is disposed meanwhile does not keep
+			// the program alive: on Mono, Invoke on it then never returns instead of throwing.
+			m_Thread.IsBackground = true;
 		}
 		#endregion
 
