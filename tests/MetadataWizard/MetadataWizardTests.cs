@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using BRATALIA.AuthenticationService.ClientUserContext;
 using BRATALIA.AuthenticationService.SecureStringExtention;
 using BRATALIA.Itconfig.Library.Utilities.Configuration;
 using Xunit;
@@ -112,6 +114,11 @@ namespace Tests.MetadataWizard
             Assert.Equal(new[] { "MessageBoxForm" }, dialogs.Shown);
             Assert.Equal(new[] { "oms_serverinfo2.xml", "oms_userinfo2.xml" }, Directory.GetFiles(userDir).Select(Path.GetFileName).OrderBy(f => f));
             AssertProfile(new MetadataConfiguration(ConfigFile.CurrentUser), "demo");
+            using (UserContext uc = new UserContext())
+            {
+                uc.GetRepository();
+                Assert.Equal("demo@DefaultAuth", uc.ResolvedIdentity);
+            }
         }
 
         [Fact]
@@ -136,6 +143,29 @@ namespace Tests.MetadataWizard
             Assert.Equal(new[] { "DisplayExceptionForm" }, dialogs.Shown);
             Assert.Empty(Directory.GetFiles(userDir));
             Assert.Empty(Directory.GetFiles(allDir));
+        }
+
+        [Fact]
+        public void AnUnknownHostStopsTheSaveBeforeAnyConnection()
+        {
+            GoTo("m_radioCurrentUser");
+            MetadataConfigControl control = Find<MetadataConfigControl>(Page, "m_ctrlMetadataConfig");
+            TextBox host = Find<TextBox>(control, "m_txtMachineName");
+            ErrorProvider hostError = (ErrorProvider)typeof(MetadataConfigControl)
+                .GetField("m_machineNameErrorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            control.MachineName = "no-such-host.invalid";
+            control.ValidateChildren();
+            for (int i = 0; i < 200 && hostError.GetError(host).Length == 0; i++)
+            {
+                Thread.Sleep(50);
+                Application.DoEvents();
+            }
+            Click("m_finishButton");
+
+            Assert.NotEmpty(hostError.GetError(host));
+            Assert.Equal(new[] { "MessageBoxForm" }, dialogs.Shown);
+            Assert.Equal("MetadataInfoPage", Page.Name);
+            Assert.Empty(Directory.GetFiles(userDir));
         }
 
         [Fact]
