@@ -276,8 +276,7 @@ namespace Tests.LoggingWizard
         private void Open(string form)
         {
             wizard = (Form)Activator.CreateInstance(Library.GetType("BRATALIA.Itconfig.Library.Forms." + form, true), true);
-            wizard.Show();
-            Application.DoEvents();
+            Tests.Wizard.WizardWindow.ShowLoaded(wizard);
         }
 
         /// <summary>Opens the wizard and goes on to the current user's settings page.</summary>

@@ -32,8 +32,7 @@ namespace Tests.MetadataWizard
             userDir = Directory.CreateDirectory(Path.Combine(dir, "user", "GARRETRA", "MetadataServer")).FullName;
             allDir = Directory.CreateDirectory(Path.Combine(dir, "all", "GARRETRA", "MetadataServer")).FullName;
             wizard = (Form)Activator.CreateInstance(Library.GetType("BRATALIA.Itconfig.Library.Forms.ITConfigWizardForm", true), true);
-            wizard.Show();
-            Application.DoEvents();
+            Tests.Wizard.WizardWindow.ShowLoaded(wizard);
             // After the main page's activation, which drops the wizard's configurations.
             wizard.GetType().GetProperty("CurrentMetadataConfiguration").SetValue(wizard, Redirected(new MetadataConfiguration()), null);
         }

@@ -44,8 +44,7 @@ namespace Tests.ServerTest
                 "<Users><AuthenticationDomain Name=\"DefaultAuth\"><Logins><Login UserID=\"metaadmin\" Password=\"Meta-Pw1\"/></Logins>" +
                 "</AuthenticationDomain></Users>");
             wizard = (Form)Activator.CreateInstance(Library.GetType("BRATALIA.Itconfig.Library.Forms.ITConfigWizardForm", true), true);
-            wizard.Show();
-            Application.DoEvents();
+            Tests.Wizard.WizardWindow.ShowLoaded(wizard);
             Find<RadioButton>(Page, "m_radioTest").Checked = true;
             Click("m_nextButton");
         }

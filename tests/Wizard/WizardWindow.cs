@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -5,12 +6,12 @@ namespace Tests.Wizard
 {
     internal static class WizardWindow
     {
-        /// <summary>Shows the wizard and pumps messages until it has loaded its pages: under Mono the
-        /// Load event comes with the window's show message, which may arrive after one DoEvents.</summary>
+        /// <summary>Shows the wizard and pumps messages until its first page is shown: under Mono the
+        /// Load event and the visibility come with the window's show message, which may arrive after one DoEvents.</summary>
         public static void ShowLoaded(Form wizard)
         {
             wizard.Show();
-            for (int i = 0; i < 500 && wizard.Controls.Count < 2; i++)
+            for (int i = 0; i < 500 && !wizard.Controls.OfType<UserControl>().Any(page => page.Visible); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
