@@ -25,9 +25,7 @@ namespace Tests.Logging
                 "<log4net>" +
                 "<appender name=\"arm\" type=\"log4net.Appender.ARMAppender\">" +
                 "<AppName value=\"tests\" /><GroupName value=\"group\" /><appender-ref ref=\"memory\" /></appender>" +
-                // Partial leaves the identity unread: reading it would fix the test thread's principal before
-                // the logging pages set their principal policy.
-                "<appender name=\"memory\" type=\"log4net.Appender.MemoryAppender\"><fix value=\"Partial\" /></appender>" +
+                "<appender name=\"memory\" type=\"log4net.Appender.MemoryAppender\" />" +
                 "<logger name=\"arm\" additivity=\"false\"><level value=\"ALL\" /><appender-ref ref=\"arm\" /></logger>" +
                 "</log4net>");
             XmlConfigurator.Configure(new FileInfo(config));
