@@ -164,6 +164,11 @@ namespace BRATALIA.Itconfig.Library.Utilities
 					// null, so callers must accept null.
 					return null;
 				}
+				catch (InvalidOperationException) when (m_SynchronizingObject is System.Windows.Forms.Control control && !control.IsHandleCreated)
+				{
+					// Mono reports a closed form whose window is already gone this way.
+					return null;
+				}
 			}
 		}
 
