@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Xunit;
+using static Tests.Wizard.WizardWindow;
 
 namespace Tests.AuthenticationWizard
 {
@@ -125,7 +126,7 @@ namespace Tests.AuthenticationWizard
 
         private Control Page
         {
-            get { return wizard.Controls.OfType<UserControl>().Single(page => page.Visible); }
+            get { return VisiblePage(wizard); }
         }
 
         private T Find<T>(string name) where T : Control
@@ -146,28 +147,7 @@ namespace Tests.AuthenticationWizard
 
         private void Click(string button)
         {
-            ((Button)wizard.Controls.Find(button, true).Single()).PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>Runs open, which shows a modal form of the given type; reads that form and closes it.</summary>
-        private static T WhileShown<T>(string formType, Action open, Func<Form, T> read)
-        {
-            T result = default(T);
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == formType);
-                    if (modal == null) return;
-                    timer.Stop();
-                    result = read(modal);
-                    modal.Close();
-                };
-                timer.Start();
-                open();
-            }
-            return result;
+            Tests.Wizard.WizardWindow.Click(wizard, button);
         }
     }
 }

@@ -10,6 +10,7 @@ using log4net;
 using LoggingConfigurator;
 using Tests.Logging;
 using Xunit;
+using static Tests.Wizard.WizardWindow;
 
 namespace Tests.LoggingWizard
 {
@@ -270,7 +271,7 @@ namespace Tests.LoggingWizard
 
         private Control Page
         {
-            get { return wizard.Controls.OfType<UserControl>().Single(page => page.Visible); }
+            get { return VisiblePage(wizard); }
         }
 
         private void Open(string form)
@@ -308,11 +309,6 @@ namespace Tests.LoggingWizard
                 steps(form);
                 return true;
             };
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
 
         private static string[] Items(ListBox list)

@@ -8,6 +8,7 @@ using BRATALIA.AuthenticationService.ClientUserContext;
 using BRATALIA.AuthenticationService.SecureStringExtention;
 using BRATALIA.Itconfig.Library.Utilities.Configuration;
 using Xunit;
+using static Tests.Wizard.WizardWindow;
 
 namespace Tests.MetadataWizard
 {
@@ -56,18 +57,12 @@ namespace Tests.MetadataWizard
 
         private Control Page
         {
-            get { return wizard.Controls.OfType<UserControl>().Single(page => page.Visible); }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
+            get { return VisiblePage(wizard); }
         }
 
         private void Click(string button)
         {
-            Find<Button>(wizard, button).PerformClick();
-            Application.DoEvents();
+            Tests.Wizard.WizardWindow.Click(wizard, button);
         }
 
         /// <summary>From the main page through the metadata user page's choice.</summary>

@@ -10,6 +10,7 @@ using BRATALIA.AuthenticationService.SecureStringExtention;
 using BRATALIA.Itconfig.Library.Utilities.Configuration;
 using Tests.MetadataWizard;
 using Xunit;
+using static Tests.Wizard.WizardWindow;
 
 namespace Tests.ServerTest
 {
@@ -59,18 +60,12 @@ namespace Tests.ServerTest
 
         private Control Page
         {
-            get { return wizard.Controls.OfType<UserControl>().Single(page => page.Visible); }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
+            get { return VisiblePage(wizard); }
         }
 
         private void Click(string button)
         {
-            Find<Button>(wizard, button).PerformClick();
-            Application.DoEvents();
+            Tests.Wizard.WizardWindow.Click(wizard, button);
         }
 
         private void Credentials(string user, string password)

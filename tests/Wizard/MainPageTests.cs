@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Xunit;
+using static Tests.Wizard.WizardWindow;
 
 namespace Tests.Wizard
 {
@@ -71,43 +72,17 @@ namespace Tests.Wizard
 
         private Control Page
         {
-            get { return wizard.Controls.OfType<UserControl>().Single(page => page.Visible); }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
+            get { return VisiblePage(wizard); }
         }
 
         private void Click(string button)
         {
-            Find<Button>(wizard, button).PerformClick();
-            Application.DoEvents();
+            WizardWindow.Click(wizard, button);
         }
 
         private static string Lines(string text)
         {
             return text.Replace("\r\n", "\n").TrimEnd();
-        }
-
-        /// <summary>Runs open, which shows a modal form of the given type; reads that form and closes it.</summary>
-        private static T WhileShown<T>(string formType, Action open, Func<Form, T> read)
-        {
-            T result = default(T);
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == formType);
-                    if (modal == null) return;
-                    timer.Stop();
-                    result = read(modal);
-                    modal.Close();
-                };
-                timer.Start();
-                open();
-            }
-            return result;
         }
     }
 }

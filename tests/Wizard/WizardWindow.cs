@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Security.Principal;
 using System.Threading;
@@ -20,6 +21,44 @@ namespace Tests.Wizard
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+    
+        /// <summary>The page that the wizard shows now.</summary>
+        public static Control VisiblePage(Form wizard)
+        {
+            return wizard.Controls.OfType<UserControl>().Single(page => page.Visible);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Clicks a button of the wizard and lets it handle what follows.</summary>
+        public static void Click(Form wizard, string button)
+        {
+            Find<Button>(wizard, button).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs open, which shows a modal form of the given type; reads that form and closes it.</summary>
+        public static T WhileShown<T>(string formType, Action open, Func<Form, T> read)
+        {
+            T result = default(T);
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == formType);
+                    if (modal == null) return;
+                    timer.Stop();
+                    result = read(modal);
+                    modal.Close();
+                };
+                timer.Start();
+                open();
+            }
+            return result;
         }
     }
 }
