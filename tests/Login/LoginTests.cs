@@ -27,20 +27,10 @@ namespace Tests.Login
             Directory.Delete(dir, true);
         }
 
-        /// <summary>A metadata server file for the store's metadata server and a user file with this login.</summary>
+        /// <summary>A UserContext logged in from a metadata profile with this login.</summary>
         private UserContext LogIn(string userId, string password, IProvideCredentials handler = null)
         {
-            string server = Path.Combine(dir, "oms_serverinfo2.xml");
-            string user = Path.Combine(dir, "oms_userinfo2.xml");
-            File.WriteAllText(server,
-                "<Redirect><LogicalServer Name=\"GARRETRAMeta - Logical Metadata Server\"><Properties/>" +
-                "<UsingComponents><ServerComponent Name=\"GARRETRAMeta - Metadata Server\" ClassIdentifier=\"0217E202-B560-11DB-AD91-001083FF6836\">" +
-                "<SourceConnections><TCPIPConnection ApplicationProtocol=\"Bridge\" HostName=\"localhost\" Port=\"8561\">" +
-                "<Domain><AuthenticationDomain Name=\"DefaultAuth\"/></Domain>" +
-                "</TCPIPConnection></SourceConnections></ServerComponent></UsingComponents></LogicalServer></Redirect>");
-            File.WriteAllText(user,
-                "<Users><AuthenticationDomain Name=\"DefaultAuth\"><Logins><Login UserID=\"" + userId + "\" Password=\"" + password + "\"/></Logins>" +
-                "</AuthenticationDomain></Users>");
+            MetadataProfile.Write(dir, userId, password, out string server, out string user);
             UserContext uc = new UserContext();
             contexts.Add(uc);
             uc.CredentialsHandler = handler;

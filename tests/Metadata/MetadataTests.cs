@@ -21,17 +21,7 @@ namespace Tests.Metadata
         public MetadataTests()
         {
             Directory.CreateDirectory(dir);
-            string server = Path.Combine(dir, "oms_serverinfo2.xml");
-            string user = Path.Combine(dir, "oms_userinfo2.xml");
-            File.WriteAllText(server,
-                "<Redirect><LogicalServer Name=\"GARRETRAMeta - Logical Metadata Server\"><Properties/>" +
-                "<UsingComponents><ServerComponent Name=\"GARRETRAMeta - Metadata Server\" ClassIdentifier=\"0217E202-B560-11DB-AD91-001083FF6836\">" +
-                "<SourceConnections><TCPIPConnection ApplicationProtocol=\"Bridge\" HostName=\"localhost\" Port=\"8561\">" +
-                "<Domain><AuthenticationDomain Name=\"DefaultAuth\"/></Domain>" +
-                "</TCPIPConnection></SourceConnections></ServerComponent></UsingComponents></LogicalServer></Redirect>");
-            File.WriteAllText(user,
-                "<Users><AuthenticationDomain Name=\"DefaultAuth\"><Logins><Login UserID=\"metaadmin\" Password=\"Meta-Pw1\"/></Logins>" +
-                "</AuthenticationDomain></Users>");
+            Tests.Login.MetadataProfile.Write(dir, "metaadmin", "Meta-Pw1", out string server, out string user);
             uc.SetConfigFiles(server, user);
         }
 

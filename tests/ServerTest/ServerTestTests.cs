@@ -33,17 +33,7 @@ namespace Tests.ServerTest
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
             string metadataDir = Directory.CreateDirectory(Path.Combine(dir, "GARRETRA", "MetadataServer")).FullName;
-            serverFile = Path.Combine(metadataDir, "oms_serverinfo2.xml");
-            userFile = Path.Combine(metadataDir, "oms_userinfo2.xml");
-            File.WriteAllText(serverFile,
-                "<Redirect><LogicalServer Name=\"GARRETRAMeta - Logical Metadata Server\"><Properties/>" +
-                "<UsingComponents><ServerComponent Name=\"GARRETRAMeta - Metadata Server\" ClassIdentifier=\"0217E202-B560-11DB-AD91-001083FF6836\">" +
-                "<SourceConnections><TCPIPConnection ApplicationProtocol=\"Bridge\" HostName=\"localhost\" Port=\"8561\">" +
-                "<Domain><AuthenticationDomain Name=\"DefaultAuth\"/></Domain>" +
-                "</TCPIPConnection></SourceConnections></ServerComponent></UsingComponents></LogicalServer></Redirect>");
-            File.WriteAllText(userFile,
-                "<Users><AuthenticationDomain Name=\"DefaultAuth\"><Logins><Login UserID=\"metaadmin\" Password=\"Meta-Pw1\"/></Logins>" +
-                "</AuthenticationDomain></Users>");
+            Tests.Login.MetadataProfile.Write(metadataDir, "metaadmin", "Meta-Pw1", out serverFile, out userFile);
             wizard = (Form)Activator.CreateInstance(Library.GetType("BRATALIA.Itconfig.Library.Forms.ITConfigWizardForm", true), true);
             Tests.Wizard.WizardWindow.ShowLoaded(wizard);
             Find<RadioButton>(Page, "m_radioTest").Checked = true;
