@@ -68,6 +68,12 @@ namespace Tests.Login
         }
 
         [Fact]
+        public void GetUserNameGivesTheNameOfTheLoginsPerson()
+        {
+            Assert.Equal("Metadata Administrator", LogIn("metaadmin", "Meta-Pw1").GetUserName());
+        }
+
+        [Fact]
         public void AWrongPasswordAsksTheHandlerUpToMaxRetriesThenThrows()
         {
             Handler handler = new Handler();

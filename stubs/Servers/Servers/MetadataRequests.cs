@@ -251,9 +251,10 @@ namespace GARRETRAServers
         private XmlElement Find(XmlElement asked)
         {
             XmlElement item;
-            if (!m_objects.TryGetValue(asked.GetAttribute("Id"), out item) || !Same(item.LocalName, asked.LocalName))
+            string id = asked.HasAttribute("Id") ? asked.GetAttribute("Id") : asked.GetAttribute("id");
+            if (!m_objects.TryGetValue(id, out item) || !Same(item.LocalName, asked.LocalName))
             {
-                throw new COMException("No " + asked.LocalName + " with Id " + asked.GetAttribute("Id") + ".", E_INVALIDARG);
+                throw new COMException("No " + asked.LocalName + " with Id " + id + ".", E_INVALIDARG);
             }
             return item;
         }
