@@ -59,6 +59,8 @@ namespace Tests.Metadata
             Assert.Equal(new[] { "Sales Summary", "Sales Report" }, reports.Members.Select(m => m.Name));
             Assert.IsType<ClassifierMap>(reports.Members[0]);
             Assert.Equal("/Shared Data/Reports/Quarterly/", quarterly.Fullpath);
+            Assert.Equal("A5GRT001.AC000001", Foundation.GetFoundation(uc).GetMetadataObject("/Shared Data/Reports/Sales Summary(StoredProcess)", null, null).Id);
+            Assert.Null(Foundation.GetFoundation(uc).GetMetadataObject("/Shared Data/Reports/Sales Summary(Report)", null, null));
             Assert.Equal(new[] { "Shared Data", "User Folders" }, Folder.GetGARRETRAFolder(uc, "/").ChildFolders.Select(f => f.Name));
         }
 
