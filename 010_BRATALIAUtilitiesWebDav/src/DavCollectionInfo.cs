@@ -48,7 +48,7 @@ namespace BRATALIA.Utilities.WebDav {
                 // Example: /a/bc/ -> /a/bc -> "bc". If no separator is found, LastIndexOfAny gives
                 // -1 and the +1 takes the whole string.
                 int index = cleanPath.LastIndexOfAny(delims) + 1;
-                return cleanPath.Substring(index);
+                return Uri.UnescapeDataString(cleanPath.Substring(index));
             }
         }
 

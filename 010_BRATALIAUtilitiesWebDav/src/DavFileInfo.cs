@@ -60,7 +60,7 @@ namespace BRATALIA.Utilities.WebDav {
                 if (uriHref.AbsolutePath.Equals("\\")) {
                     return String.Empty;
                 }
-                return Path.GetFileName(uriHref.AbsolutePath);
+                return Uri.UnescapeDataString(Path.GetFileName(uriHref.AbsolutePath));
             }
         }
 

@@ -64,6 +64,11 @@ namespace Tests.WebDav
             Assert.Equal(new[] { b + "c/" }, DavCollection.GetCollections(b, context));
             Assert.Equal("a", new DavCollectionInfo(top, context).GetCollections().Single().Name);
             Assert.Equal("from a stream", Get(b + "two.txt"));
+
+            DavCollectionInfo docs = DavCollection.CreateCollection(top + "my docs", context);
+            Put(docs.Href + "notes 2024.txt", "a name with a blank");
+            Assert.Equal("notes 2024.txt", docs.GetFiles().Single().Name);
+            Assert.Equal(new[] { "a", "my docs" }, new DavCollectionInfo(top, context).GetCollections().Select(c => c.Name).OrderBy(n => n));
         }
 
         [Fact]
