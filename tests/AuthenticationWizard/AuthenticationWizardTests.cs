@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using Xunit;
 using static Tests.Wizard.WizardWindow;
@@ -15,9 +14,6 @@ namespace Tests.AuthenticationWizard
     /// configuration that the wizard is given.</summary>
     public class AuthenticationWizardTests : IDisposable
     {
-        private static readonly Assembly Library = typeof(BRATALIA.Itconfig.Library.Launcher).Assembly;
-        private static readonly ResourceManager Strings =
-            new ResourceManager("BRATALIA.Itconfig.Library.Properties.Resources", Library);
         private static readonly Type ConfigType =
             Library.GetType("BRATALIA.Itconfig.Library.Utilities.Configuration.AuthenticationConfiguration", true);
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using log4net;
 using LoggingConfigurator;
@@ -17,10 +15,6 @@ namespace Tests.LoggingWizard
     /// <summary>J8: the logging pages of both wizards, driven through their controls and the wizard's buttons.</summary>
     public class LoggingWizardTests : IDisposable
     {
-        private static readonly Assembly Library = typeof(BRATALIA.Itconfig.Library.Launcher).Assembly;
-        private static readonly ResourceManager Strings =
-            new ResourceManager("BRATALIA.Itconfig.Library.Properties.Resources", Library);
-
         private readonly string oldXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string home = Log4netFiles.NewFolder();
         private readonly string userDir;

@@ -18,8 +18,6 @@ namespace Tests.MetadataWizard
     /// the configuration's all-users path to a temporary folder.</summary>
     public class MetadataWizardTests : IDisposable
     {
-        private static readonly Assembly Library = typeof(MetadataConfiguration).Assembly;
-
         private readonly string dir = Path.Combine(Path.GetTempPath(), "itconfig-tests", Guid.NewGuid().ToString("N"));
         private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string userDir;

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Resources;
 using System.Security;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -19,9 +17,6 @@ namespace Tests.ServerTest
     /// defines. The default metadata files are XDG_CONFIG_HOME's (Mono reads it on each call).</summary>
     public class ServerTestTests : IDisposable
     {
-        private static readonly Assembly Library = typeof(MetadataConfiguration).Assembly;
-        private static readonly ResourceManager Strings = new ResourceManager("BRATALIA.Itconfig.Library.Properties.Resources", Library);
-
         private readonly string dir = Path.Combine(Path.GetTempPath(), "itconfig-tests", Guid.NewGuid().ToString("N"));
         private readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string serverFile;

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using Xunit;
 using static Tests.Wizard.WizardWindow;
@@ -12,10 +10,6 @@ namespace Tests.Wizard
     /// route, Help shows the page's help and Cancel asks before it closes.</summary>
     public class MainPageTests : IDisposable
     {
-        private static readonly Assembly Library = typeof(BRATALIA.Itconfig.Library.Launcher).Assembly;
-        private static readonly ResourceManager Strings =
-            new ResourceManager("BRATALIA.Itconfig.Library.Properties.Resources", Library);
-
         private readonly Form wizard;
 
         public MainPageTests()

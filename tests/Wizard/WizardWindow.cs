@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Resources;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,6 +10,11 @@ namespace Tests.Wizard
 {
     internal static class WizardWindow
     {
+        /// <summary>The wizard library (013) and its texts.</summary>
+        public static readonly Assembly Library = typeof(BRATALIA.Itconfig.Library.Launcher).Assembly;
+        public static readonly ResourceManager Strings =
+            new ResourceManager("BRATALIA.Itconfig.Library.Properties.Resources", Library);
+
         /// <summary>Shows the wizard and pumps messages until its first page is shown: under Mono the
         /// Load event and the visibility come with the window's show message, which may arrive after one DoEvents.</summary>
         public static void ShowLoaded(Form wizard)
