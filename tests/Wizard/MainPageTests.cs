@@ -57,11 +57,40 @@ namespace Tests.Wizard
         [Fact]
         public void CancelAsksThenCloses()
         {
-            WhileShown("MessageBoxForm", () => Click("m_cancelButton"), box => box.DialogResult = DialogResult.No);
-            Assert.True(wizard.Visible);
-            WhileShown("MessageBoxForm", () => Click("m_cancelButton"), box => box.DialogResult = DialogResult.Yes);
-            Assert.False(wizard.Visible);
-            Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+            // The wizard as the program's start shows it, modally; each click must ask once: No keeps it, Yes closes it.
+            int prompts = 0, promptsAfterNo = 0;
+            bool openAfterNo = false;
+            DialogResult answer = DialogResult.No;
+            object result;
+            using (Timer answerer = new Timer { Interval = 50 }, driver = new Timer { Interval = 200 })
+            {
+                answerer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    prompts++;
+                    box.DialogResult = prompts > 2 ? DialogResult.Yes : answer;
+                    box.Close();
+                };
+                driver.Tick += delegate
+                {
+                    Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.GetType() == wizard.GetType());
+                    if (shown == null) return;
+                    driver.Stop();
+                    WizardWindow.Click(shown, "m_cancelButton");
+                    promptsAfterNo = prompts;
+                    openAfterNo = shown.Visible;
+                    answer = DialogResult.Yes;
+                    if (openAfterNo) WizardWindow.Click(shown, "m_cancelButton");
+                };
+                answerer.Start();
+                driver.Start();
+                result = Library.GetType("BRATALIA.Itconfig.Library.Launcher", true).GetMethod("LaunchITConfig", Type.EmptyTypes).Invoke(null, null);
+            }
+            Assert.Equal(1, promptsAfterNo);
+            Assert.True(openAfterNo);
+            Assert.Equal(2, prompts);
+            Assert.Equal(DialogResult.Cancel, result);
         }
 
         private Control Page

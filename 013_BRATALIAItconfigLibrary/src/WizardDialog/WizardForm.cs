@@ -148,7 +148,6 @@ namespace BRATALIA.Itconfig.Library.WizardDialog
 			// Docking lays the controls out from the end of the collection, so the button bar,
 			// last in it, takes the bottom before the pages fill the rest.
 			this.m_buttonPanel.SendToBack();
-			this.CancelButton = this.m_cancelButton;
 
 			base.OnLoad(e);
 
