@@ -230,12 +230,12 @@ namespace BRATALIA.Metadata
 		}
 
 		/// <summary>
-		/// CopyTo throws like the mutators, so callers that copy through ICollection, such as LINQ
-		/// ToArray or the List constructor, fail on this type; enumerate instead.
+		/// CopyTo copies the pairs from the wrapped list, so callers that copy through ICollection,
+		/// such as LINQ ToArray or the List constructor, work on this type.
 		/// </summary>
 		void System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<K, V>>.CopyTo(System.Collections.Generic.KeyValuePair<K, V>[] array, int arrayIndex)
 		{
-			throw new Exception(Localize.Invalid_Operation);
+			((System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<K, V>>)_itemlist).CopyTo(array, arrayIndex);
 		}
 
 		int System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<K, V>>.Count
@@ -1138,15 +1138,17 @@ namespace BRATALIA.Metadata
 	{
 		/// <summary>
 		/// This uses the parameterless base constructor, which assigns a generated id before Parse.
-		/// Parse then overwrites _id, set to "" when there is no Id attribute, and no generated id
-		/// is given afterwards.
+		/// Parse then overwrites _id, set to "" when there is no Id attribute, and in that case the
+		/// generated id is restored afterwards.
 		/// </summary>
 		internal Undifferentiated(
 			UserContext userContext,
 			IXPathNavigable node)
 		{
 			UserContext = userContext;
+			string generatedId = Id;
 			Parse(node);
+			if (Id.Length == 0) { Id = generatedId; }
 		}
 
 		/// <summary>
