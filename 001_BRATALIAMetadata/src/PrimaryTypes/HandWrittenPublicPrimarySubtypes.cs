@@ -643,8 +643,8 @@ namespace BRATALIA.Metadata.PrimaryTypes
 
 		internal void Parse(IXPathNavigable node) {
 			base.Parse(node);
-			// FactoryClassName and IsRemotelyAccessible are parsed, but the query template below
-			// does not request them.
+			// FactoryClassName and IsRemotelyAccessible are parsed and requested by the query
+			// template below.
 			_factoryClassName = Utils.GetOptionalAttributeValue(node, "FactoryClassName", "");
 			_isRemotelyAccessible = Utils.GetBooleanAttributeValue(node, "IsRemotelyAccessible");
 		}
@@ -671,9 +671,8 @@ namespace BRATALIA.Metadata.PrimaryTypes
 		{
 			get
 			{
-				// Uses SoftwareComponent's list, so only attributes up to that level are fetched
-				// for this type.
-				return SoftwareComponent.AttributesForQueries;
+				// Builds on ConfiguredComponent's list and adds the service-specific attributes.
+				return ConfiguredComponent.AttributesForQueries + "FactoryClassName='' IsRemotelyAccessible='' ";
 			}
 		}
 	}
