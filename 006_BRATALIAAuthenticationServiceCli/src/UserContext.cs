@@ -441,13 +441,9 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
                     }
                     catch (UserContextException ce)
                     {
-                        // A UserContextException is rethrown only when there is no security
-                        // package or the package itself is missing. In other cases it is dropped
-                        // and the method carries on with omrLogin as it stands.
-                        if (serverDef.BridgeSecurityPackage.Length == 0 || ce.Reason == CredentialReason.MissingBridgePackage)
-                        {
-                            throw ce;
-                        }
+                        // A UserContextException is rethrown, with or without a security
+                        // package, so the method does not carry on as if connected.
+                        throw ce;
                     }
 
                 }
@@ -1162,7 +1158,7 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
                 if (disposing)
                 {
                     // delete the objects created during this session
-                    foreach (Object o in this._objects)
+                    foreach (Object o in new ArrayList(this._objects.Values))
                     {
                         IDisposable dispose = o as IDisposable;
                         if (dispose != null)
