@@ -341,11 +341,38 @@ namespace GARRETRA
         }
 
         /// <summary>
-        /// Only suppresses finalization. Advised sinks stay connected and the connection point
-        /// stays held until every handler is removed through the event accessors.
+        /// Unadvises every remaining sink and releases the connection point, so a later add looks
+        /// it up again.
         /// </summary>
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    try
+                    {
+                        int Count = m_aEventSinkHelpers.Count;
+                        int i;
+                        for (i = 0; i < Count; i++)
+                        {
+                            GARRETRA.CILibrefEvents_SinkHelper oEventSink = (GARRETRA.CILibrefEvents_SinkHelper)m_aEventSinkHelpers[i];
+                            m_ConnectionPoint.Unadvise(oEventSink.m_dwCookie);
+                        }
+                    }
+                    finally
+                    {
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
@@ -576,11 +603,37 @@ namespace GARRETRA
         }
 
         /// <summary>
-        /// Does not unadvise sinks or release the connection point; that happens only through the
-        /// remove accessors.
+        /// Unadvises every remaining sink and releases the connection point.
         /// </summary>
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    try
+                    {
+                        int Count = m_aEventSinkHelpers.Count;
+                        int i;
+                        for (i = 0; i < Count; i++)
+                        {
+                            GARRETRA.CIDataServiceEvents_SinkHelper oEventSink = (GARRETRA.CIDataServiceEvents_SinkHelper)m_aEventSinkHelpers[i];
+                            m_ConnectionPoint.Unadvise(oEventSink.m_dwCookie);
+                        }
+                    }
+                    finally
+                    {
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
@@ -1210,11 +1263,37 @@ namespace GARRETRA
         }
 
         /// <summary>
-        /// Only suppresses finalization. Sinks remain advised until their handlers are removed, and
-        /// the connection point is released only when the last one goes.
+        /// Unadvises every remaining sink and releases the connection point.
         /// </summary>
         public void Dispose()
         {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    try
+                    {
+                        int Count = m_aEventSinkHelpers.Count;
+                        int i;
+                        for (i = 0; i < Count; i++)
+                        {
+                            GARRETRA.CIODSFileEvents_1_1_SinkHelper oEventSink = (GARRETRA.CIODSFileEvents_1_1_SinkHelper)m_aEventSinkHelpers[i];
+                            m_ConnectionPoint.Unadvise(oEventSink.m_dwCookie);
+                        }
+                    }
+                    finally
+                    {
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                        m_ConnectionPoint = null;
+                        m_aEventSinkHelpers = null;
+                    }
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
