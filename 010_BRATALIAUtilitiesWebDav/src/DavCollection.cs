@@ -605,9 +605,8 @@ namespace BRATALIA.Utilities.WebDav {
                  * host.
                  */
 
-                // Note - should filter out responses that indicate current collection, but doesn't seem
-                // to cause problems if we don't.
-                collections = new DavCollectionInfo[result.Count - 1];
+                // Sized for every response; trimmed below once the current collection is filtered out.
+                collections = new DavCollectionInfo[result.Count];
 
                 int count = 0;
                 while (result.MoveNext()) {
@@ -617,13 +616,14 @@ namespace BRATALIA.Utilities.WebDav {
                         //build the collection - this applies host response and '/' to make sure it is valid path
                         string collectionPath = GetNormalizedHref(BuildHrefFromResponseHref(href, resultNode.InnerText));
 
-                        // Plain string comparison: a different host name or escaping in the
-                        // server's response stops the self entry from matching.
-                        if (!href.Equals(collectionPath)) {
+                        // Unescaped paths are compared, so a different host name or escaping in
+                        // the server's response still matches the self entry.
+                        if (!Uri.UnescapeDataString(new Uri(href).AbsolutePath).Equals(Uri.UnescapeDataString(new Uri(collectionPath).AbsolutePath))) {
                             collections[count++] = new DavCollectionInfo(collectionPath, context);
                         }
                     }
                 }
+                Array.Resize(ref collections, count);
             }
             catch (XPathException ex) {
                 DebugReportXPathException(ex);
