@@ -177,6 +177,7 @@ namespace BRATALIA.Utilities.WebDav
         {
           if (hwresp.StatusCode == System.Net.HttpStatusCode.NotFound)
           {
+            hwresp.Close();
             return false;
           }
           else
