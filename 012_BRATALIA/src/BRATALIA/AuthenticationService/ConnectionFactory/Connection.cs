@@ -69,7 +69,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
         /// </summary>
         ~Connection()
         {
-            Dispose();
+            Dispose(false);
         }
 
         /// <summary>
@@ -77,11 +77,19 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
         /// </summary>
         public void Dispose()
         {
+            Dispose(true);
+        }
+
+        /// <summary>
+        /// Releases the connection. The COM object is only touched when called from Dispose.
+        /// </summary>
+        private void Dispose(bool disposing)
+        {
             // The flag makes repeat calls, including the finalizer after an explicit Dispose, do
             // nothing, so removal and release happen once.
             if (!this.disposed)
             {
-                if (iface != null)
+                if (disposing && iface != null)
                 {
                     // Workspaces are registered with the ObjectKeeper in ConnectionService when
                     // created, so they are removed here before release. An ArgumentException from
