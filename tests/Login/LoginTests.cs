@@ -139,6 +139,19 @@ namespace Tests.Login
         }
 
         [Fact]
+        public void EachServerConnectionRefusedForItsLoginAsksTheHandlerAgain()
+        {
+            Handler handler = new Handler();
+            UserContext uc = LogIn("metaadmin", "Meta-Pw1", handler);
+            uc.AddLogin(new UserLogin("hostadmin", "wrong".ConvertToSecureString(), "HostAuth"));
+
+            Assert.Null(ConnectionService.CreateObjectByUserContext("test", "GARRETRAApp - Logical Workspace Server", uc));
+            Assert.Null(ConnectionService.CreateObjectByUserContext("test", "GARRETRAApp - Logical Workspace Server", uc));
+
+            Assert.Equal(4, handler.Reasons.Count);
+        }
+
+        [Fact]
         public void AnUnknownLogicalNameGivesNoConnection()
         {
             UserContext uc = LogIn("metaadmin", "Meta-Pw1");

@@ -354,20 +354,26 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                     // every other case the wrapped exception is thrown.
                     if (userContext.CredentialsHandler != null && ue.Reason != CredentialReason.None)
                     {
-                        // credentialAttempts is static, so it counts across all calls. Once
+                        // credentialAttempts counts the retries in progress on this thread. Once
                         // MaxRetries is reached, the catch ends and the method returns null.
                         if (credentialAttempts < userContext.CredentialsHandler.MaxRetries)
                         {
-                            credentialAttempts++;
                             bool change;
                             login = userContext.CredentialsHandler.GetCredentials(((IOMException)ue).ConnectionInfo.GetConnectionAttempt(0).GARRETRAMachineDnsName, 
                                 ((IOMException)ue).ConnectionInfo.GetConnectionAttempt(0).GARRETRADomain, logicalName, 
                                 ue.Reason, false, out change);
                             // Stored so the repeated call finds the new login by domain.
                             userContext.AddLogin(login);
-                            // The retry goes through CreateObjectByUserContext, which passes no
-                            // extra name/value pairs.
-                            return ConnectionService.CreateObjectByUserContext(name, logicalName, userContext);
+                            // The retry passes the same extra name/value pairs.
+                            credentialAttempts++;
+                            try
+                            {
+                                return ConnectionService.CreateObjectByUserContext2(name, logicalName, nameValuePairs, userContext);
+                            }
+                            finally
+                            {
+                                credentialAttempts--;
+                            }
                         }
                     }
                     else
@@ -414,8 +420,9 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
         static readonly private ILog log = LogManager.GetLogger(typeof(ConnectionService));
 
         /// <summary>
-        /// Shared by every caller of the class.
+        /// Counts the credential retries in progress on the current thread.
         /// </summary>
+        [ThreadStatic]
         static int credentialAttempts = 0;
         static bool bCredsAreOTP = false;
         #endregion
