@@ -155,6 +155,26 @@ namespace Tests.LoggingWizard
         }
 
         [Fact]
+        public void NewBesideAnUnsupportedFilterKeepsIt()
+        {
+            File.WriteAllText(Path.Combine(userDir, "log4netConfig.xml"),
+                "<log4net><appender name=\"file\" type=\"log4net.Appender.FileAppender\"><file value=\"x.log\" />" +
+                "<filter type=\"log4net.Filter.LoggerMatchFilter\"><loggerToMatch value=\"Tests\" /></filter></appender>" +
+                "<root><level value=\"INFO\" /><appender-ref ref=\"file\" /></root></log4net>");
+            OpenAppendersPage();
+            Pick("m_lstAppenders", "file");
+            string[] filtersShown = null;
+            answer = Filters(filters =>
+            {
+                Click(filters, "m_btnNew");
+                filtersShown = Items(Find<ListBox>(filters, "m_lstFilters"));
+                Click(filters, "m_btnCancel");
+            });
+            Click("m_btnFilters");
+            Assert.Equal(new[] { "UnsupportedFilter", "StringMatchFilter" }, filtersShown);
+        }
+
+        [Fact]
         public void DisableThenEnableRenamesTheFileFromTheMainPage()
         {
             string current = Path.Combine(userDir, "log4netConfig.xml");

@@ -581,6 +581,8 @@ namespace BRATALIA.Itconfig.Library.Forms
          // shown.
          if ( !m_cmbFilterType.Enabled )
          {
+            // The selected filter stays as it is; the type change below must not replace it.
+            m_currentFilter = null;
             m_cmbFilterType.SelectedIndex = 2;
             m_cmbFilterType.Enabled = true;
 
