@@ -291,6 +291,13 @@ namespace BRATALIA.Itconfig.Library.Forms
             }
         }
 
+            if (m_garretraServer == null)
+            {
+                DialogResult = DialogResult.Cancel;
+                Close();
+                return;
+            }
+
             // Any earlier test thread is stopped first, so a form runs at most one test at a time.
             if (m_thread != null) {
                 if (m_thread.IsAlive) {
