@@ -183,11 +183,6 @@ namespace BRATALIA.Itconfig.Library.ServerTests
                 }
                 ConnectionFailed(ex);
 			}
-			finally
-			{
-				// Connected, failed or cancelled, the attempt is over and TestServer stops waiting.
-				this.m_connectionComplete.Set() ;
-			}
 
 		}
 
@@ -506,7 +501,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 		public virtual void TestServer()
 		{
             CreateConnectionDelegate createConnection = this.CreateConnection;
-            createConnection.BeginInvoke( null, null ) ;
+            createConnection.BeginInvoke( delegate( IAsyncResult ar ) { this.m_connectionComplete.Set() ; }, null ) ;
 			// delegate will call Set() on m_connectionComplete when it returns
 			while(!this.m_connectionComplete.WaitOne(2000, false))
 			{
