@@ -442,7 +442,10 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
 			string strPath = this.AllUsersPath + this.SystemFileName;
 
 			FileInfo fiNew = new FileInfo(strPath);
-			ParseConfigFile(fiNew, null);
+			if(!this.IsAllUsersEditable || !ParseConfigFile(fiNew, null))
+			{
+				return;
+			}
 
 			m_objFactory.WriteConfigFile(strPath, m_currServerDef, null,  SelviFen.RepositoryTypes.RepositoryOMR);
 
