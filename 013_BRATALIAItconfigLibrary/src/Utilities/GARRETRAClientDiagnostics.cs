@@ -592,7 +592,7 @@ namespace BRATALIA.Itconfig.Library.Utilities
                     }
                 }
 
-                if (!m_v9found)
+                if (!m_v9found && updateVersion != null)
                 {
                     // The major version is the text before the first dot, e.g. "9.4" gives 9 and
                     // "12" stays 12; a version of 9 or higher sets m_v9found.
@@ -852,8 +852,8 @@ namespace BRATALIA.Itconfig.Library.Utilities
             }
             else
             {
-                // This branch catches only SecurityException; an UnauthorizedAccessException from
-                // a delete escapes, unlike the version 9 branch.
+                // This branch catches SecurityException and UnauthorizedAccessException from a
+                // delete, logging each like the version 9 branch.
                 for (int i = 0; i < m_arrObsoleteRegistryKeys.Length; i++)
                 {
                     hkey_temp = hkey_classes_roots.OpenSubKey(m_arrObsoleteRegistryKeys[i]);
@@ -870,6 +870,11 @@ namespace BRATALIA.Itconfig.Library.Utilities
                         catch (System.Security.SecurityException se)
                         {
                             log.Debug(Properties.Resources.LOG_OBSOLETE_CLEANUP_FAILED + keyName, se);
+                            bcleanup = false;
+                        }
+                        catch (UnauthorizedAccessException ue)
+                        {
+                            log.Debug(Properties.Resources.LOG_OBSOLETE_CLEANUP_FAILED + keyName, ue);
                             bcleanup = false;
                         }
                     }
@@ -985,24 +990,25 @@ namespace BRATALIA.Itconfig.Library.Utilities
                                 {
                                     // Reopened writable under the parent TypeLib key because the
                                     // read-only handle cannot delete subkeys.
-                                    hkey_temp3 = hkey_classes_roots.OpenSubKey(keyToVerify, true);
+                                    hkey_temp3 = null;
                                     try
                                     {
+                                        hkey_temp3 = hkey_classes_roots.OpenSubKey(keyToVerify, true);
                                         hkey_temp3.DeleteSubKeyTree(s);
                                         log.Debug(Properties.Resources.LOG_TYPELIB_CLEANUP_SUCCESSFUL + hkey_temp3.Name);
                                     }
                                     catch (UnauthorizedAccessException ue)
                                     {
-                                        log.Debug(Properties.Resources.LOG_TYPELIB_CLEANUP_FAILED + hkey_temp3.Name, ue);
-                                        hkey_temp3.Close();
+                                        log.Debug(Properties.Resources.LOG_TYPELIB_CLEANUP_FAILED + hkey_temp.Name, ue);
+                                        if (hkey_temp3 != null) hkey_temp3.Close();
                                         hkey_temp.Close();
                                         hkey_classes_roots.Close();
                                         return true;    // opening fallback support dialog
                                     }
                                     catch (System.Security.SecurityException se)
                                     {
-                                        log.Debug(Properties.Resources.LOG_TYPELIB_CLEANUP_FAILED + hkey_temp3.Name, se);
-                                        hkey_temp3.Close();
+                                        log.Debug(Properties.Resources.LOG_TYPELIB_CLEANUP_FAILED + hkey_temp.Name, se);
+                                        if (hkey_temp3 != null) hkey_temp3.Close();
                                         hkey_temp.Close();
                                         hkey_classes_roots.Close();
                                         return true;    // opening fallback support dialog
