@@ -291,6 +291,7 @@ namespace BRATALIA.Itconfig.Library.Utilities
 				// GetCredentials is called back during GetRepository, so the handler must be in
 				// place before the call.
 				m_userContext.CredentialsHandler = this;
+				m_repository = null;
 				m_repository = m_userContext.GetRepository();
 			} 
 			catch(UserContextException uex) 
@@ -433,6 +434,22 @@ namespace BRATALIA.Itconfig.Library.Utilities
 		/// </summary>
 		public virtual Login GetCredentials(string machine, string domain, string serverType, CredentialReason reason, bool canSave, out bool save) 
 		{
+			// WinForms controls may be touched only on the thread that created them, so the
+			// prompt is shown on the UI thread when this is called from a worker thread.
+			if(m_uiThreadForm != null && m_uiThreadForm.InvokeRequired)
+			{
+				bool saveResult = false;
+				Login result = (Login)m_uiThreadForm.Invoke(new CredentialsDelegate(delegate()
+				{
+					bool s;
+					Login lg = GetCredentials(machine, domain, serverType, reason, canSave, out s);
+					saveResult = s;
+					return lg;
+				}));
+				save = saveResult;
+				return result;
+			}
+
 			// Prefills the dialog with the last accepted username and password, which are blank
 			// after a cancel.
 			LoginForm l = new LoginForm(this.m_strLastUsername, this.m_strLastPassword, machine);
@@ -524,5 +541,10 @@ namespace BRATALIA.Itconfig.Library.Utilities
 		/// Matches the signature of Form.Refresh so that it can be passed to Invoke.
 		/// </summary>
 		delegate void UpdateDelegate();
+
+		/// <summary>
+		/// Used to run the credential prompt on the UI thread through Invoke.
+		/// </summary>
+		private delegate Login CredentialsDelegate();
 	}
 }
