@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using log4net;
 using LoggingConfigurator;
@@ -115,6 +116,11 @@ namespace Tests.LoggingWizard
             Click("m_btnNew");
             Find<ComboBox>(Page, "m_cmbAppenderType").SelectedIndex = 2;
             Type("m_txtFilename", Path.Combine(home, "rolling.log"));
+            // A size past int's range is marked as wrong on the field; the page goes on.
+            Type("m_txtRollSize", "99999999999");
+            Find<ComboBox>(Page, "m_cmbRollSuffix").Focus();
+            var errors = (ErrorProvider)Page.GetType().GetField("m_errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page);
+            Assert.NotEqual("", errors.GetError(Find<TextBox>(Page, "m_txtRollSize")));
             Type("m_txtRollSize", "5");
             Find<ComboBox>(Page, "m_cmbRollSuffix").Focus();
             Find<ComboBox>(Page, "m_cmbRollSuffix").SelectedItem = "KB";

@@ -1060,6 +1060,11 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
                     m_errorProvider.SetError(m_txtRollSize, ex.Message);
                     return;
                 }
+                catch (OverflowException ex)
+                {
+                    m_errorProvider.SetError(m_txtRollSize, ex.Message);
+                    return;
+                }
                 ((RollingFileAppender)m_currentAppender).MaximumFileSize =
                     m_txtRollSize.Text + m_cmbRollSuffix.SelectedItem;
             }
@@ -1075,6 +1080,11 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
                     m_errorProvider.SetError(m_txtRollSize, String.Empty);
                 }
                 catch (FormatException ex)
+                {
+                    m_errorProvider.SetError(m_txtRollSize, ex.Message);
+                    return;
+                }
+                catch (OverflowException ex)
                 {
                     m_errorProvider.SetError(m_txtRollSize, ex.Message);
                     return;
@@ -1096,6 +1106,12 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
                     m_errorProvider.SetError(m_txtMaxSizeRollBackups, String.Empty);
                 }
                 catch (FormatException ex)
+                {
+                    m_errorProvider.SetError(m_txtMaxSizeRollBackups,
+                        ex.Message);
+                    return;
+                }
+                catch (OverflowException ex)
                 {
                     m_errorProvider.SetError(m_txtMaxSizeRollBackups,
                         ex.Message);
