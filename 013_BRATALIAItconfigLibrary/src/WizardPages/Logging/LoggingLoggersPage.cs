@@ -306,6 +306,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
 			{
 				RootLogger rl = new RootLogger("INFO");
 				m_logConfig.Loggers.Insert(0, rl);
+				m_lstLoggers.Items.Insert(0, "root");
 			}
 			else
 			{
