@@ -8,7 +8,7 @@ using static Tests.Wizard.WizardWindow;
 
 namespace Tests.AuthenticationWizard
 {
-    /// <summary>J6, J7: MainPage -> AuthenticationUserPage -> AuthenticationInfoPage saves the profile, which the
+    /// <summary>MainPage -> AuthenticationUserPage -> AuthenticationInfoPage saves the profile, which the
     /// wizard loads back; AuthenticationClearSettingsPage deletes the chosen files. The per-user folder is a temporary
     /// XDG_CONFIG_HOME; the all-users folder (Mono's fixed /usr/share) is pointed at a temporary folder in the
     /// configuration that the wizard is given.</summary>

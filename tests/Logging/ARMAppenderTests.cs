@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests.Logging
 {
-    /// <summary>J12: log4net loads 007's ARMAppender from a config and it forwards to its appender-refs.</summary>
+    /// <summary>log4net loads 007's ARMAppender from a config and it forwards to its appender-refs.</summary>
     public class ARMAppenderTests : IDisposable
     {
         private readonly MemoryAppender memory;

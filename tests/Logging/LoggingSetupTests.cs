@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Logging
 {
-    /// <summary>J14: LoggingHelper (011) and the logging service (014) that COM clients call.</summary>
+    /// <summary>LoggingHelper (011) and the logging service (014) that COM clients call.</summary>
     public class LoggingSetupTests : IDisposable
     {
         private readonly string dir = Log4netFiles.NewFolder();

@@ -13,7 +13,7 @@ using static Tests.Wizard.WizardWindow;
 
 namespace Tests.LoggingWizard
 {
-    /// <summary>J8: the logging pages of both wizards, driven through their controls and the wizard's buttons.</summary>
+    /// <summary>The logging pages of both wizards, driven through their controls and the wizard's buttons.</summary>
     public class LoggingWizardTests : IDisposable
     {
         private readonly string oldXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");

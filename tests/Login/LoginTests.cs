@@ -9,7 +9,7 @@ using UserLogin = BRATALIA.AuthenticationService.ClientUserContext.Login;
 
 namespace Tests.Login
 {
-    /// <summary>J11: UserContext (006) logs in from the metadata config files; ConnectionService (012) connects to
+    /// <summary>UserContext (006) logs in from the metadata config files; ConnectionService (012) connects to
     /// the servers that the metadata stand-in's store (stubs/Servers/MetadataStore.xml) defines.</summary>
     public class LoginTests : IDisposable
     {

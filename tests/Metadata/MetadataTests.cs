@@ -11,7 +11,7 @@ using LogicalServer = BRATALIA.Metadata.PublicTypes.LogicalServer;
 
 namespace Tests.Metadata
 {
-    /// <summary>J10: the metadata object model (001) over a UserContext logged in to the metadata stand-in, whose
+    /// <summary>The metadata object model (001) over a UserContext logged in to the metadata stand-in, whose
     /// store (stubs/Servers/MetadataStore.xml) holds the folder tree, the logical servers and the identities.</summary>
     public class MetadataTests : IDisposable
     {

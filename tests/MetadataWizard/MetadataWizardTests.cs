@@ -12,7 +12,7 @@ using static Tests.Wizard.WizardWindow;
 
 namespace Tests.MetadataWizard
 {
-    /// <summary>J4, J5, J9: the wizard's metadata pages save and clear the metadata profile, tested against the
+    /// <summary>The wizard's metadata pages save and clear the metadata profile, tested against the
     /// metadata stand-in (stubs/Servers/MetadataStore.xml); a missing or refused login opens LoginForm. The user's
     /// folder is XDG_CONFIG_HOME's (Mono reads it on each call); Mono's all-users folder is fixed, so the tests set
     /// the configuration's all-users path to a temporary folder.</summary>

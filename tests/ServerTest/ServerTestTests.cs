@@ -12,7 +12,7 @@ using static Tests.Wizard.WizardWindow;
 
 namespace Tests.ServerTest
 {
-    /// <summary>J2, J3: HowTestPage's routes (manual; the default user context; chosen metadata files) lead through
+    /// <summary>HowTestPage's routes (manual; the default user context; chosen metadata files) lead through
     /// ServerTestForm to TestFinishedPage, testing the stand-in servers that stubs/Servers/MetadataStore.xml
     /// defines. The default metadata files are XDG_CONFIG_HOME's (Mono reads it on each call).</summary>
     public class ServerTestTests : IDisposable

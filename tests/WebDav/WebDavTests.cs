@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.WebDav
 {
-    /// <summary>J13: the WebDAV client (010) against apache2 with mod_dav_fs and Basic authentication.</summary>
+    /// <summary>The WebDAV client (010) against apache2 with mod_dav_fs and Basic authentication.</summary>
     public class WebDavTests : IClassFixture<ApacheDavServer>, IDisposable
     {
         private readonly DavContext context = new DavContext(new NetworkCredential(ApacheDavServer.User, ApacheDavServer.Password));

@@ -6,7 +6,7 @@ using static Tests.Wizard.WizardWindow;
 
 namespace Tests.Wizard
 {
-    /// <summary>J1: the wizard opens on MainPage with the client diagnostics, Next follows the chosen
+    /// <summary>The wizard opens on MainPage with the client diagnostics, Next follows the chosen
     /// route, Help shows the page's help and Cancel asks before it closes.</summary>
     public class MainPageTests : IDisposable
     {
