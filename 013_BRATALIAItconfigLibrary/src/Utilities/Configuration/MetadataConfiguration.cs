@@ -521,8 +521,8 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
 			}
 
 			XmlElement xmlElementWorking;
-			ServerDef newServerDef = (ServerDef)new SelviFen.ServerDef();
-			LoginDef newLogin = (LoginDef)new SelviFen.LoginDef();
+			ServerDef newServerDef = new SelviFen.ServerDef();
+			LoginDef newLogin = new SelviFen.LoginDef();
 
 			
 
