@@ -320,7 +320,7 @@ namespace log4net.Appender
             // Pops handles until Pop returns null or an empty string, which happens once this
             // thread's stack is empty. Each handle is also a property key, so the matching
             // Transaction object is removed as well. Only the thread that calls Close is cleaned here.
-            while (!string.IsNullOrEmpty(tranHandle = (string)ThreadContext.Stacks["Transactions"].Pop()))
+            while (!string.IsNullOrEmpty(tranHandle = ThreadContext.Stacks["Transactions"].Pop()))
                 ThreadContext.Properties.Remove(tranHandle);
 
             if (m_agentLoaded)
@@ -547,7 +547,7 @@ namespace log4net.Appender
                     // The END handle is popped and not pushed back. After the event is forwarded,
                     // the block at the end of Append restores the properties of the transaction
                     // beneath it.
-                    string tranRespHandle = (string)ThreadContext.Stacks["Transactions"].Pop();
+                    string tranRespHandle = ThreadContext.Stacks["Transactions"].Pop();
                     tran = (Transaction)ThreadContext.Properties[tranRespHandle];
 
                     // The status is lower-cased, so END accepts any casing. REPORT below compares
@@ -606,7 +606,7 @@ namespace log4net.Appender
                     if (!CheckTransactionName(loggingEvent, tranUpdateName, "UPDATE")) return;
 
                     // Pop followed by Push reads the top handle without changing the stack.
-                    string tranUpdateHandle = (string)ThreadContext.Stacks["Transactions"].Pop();
+                    string tranUpdateHandle = ThreadContext.Stacks["Transactions"].Pop();
                     tran = (Transaction)ThreadContext.Properties[tranUpdateHandle];
                     ThreadContext.Stacks["Transactions"].Push(tranUpdateHandle);
 
@@ -625,7 +625,7 @@ namespace log4net.Appender
 
                     if (!CheckTransactionName(loggingEvent, tranTotalBlockName, "BLOCK")) return;
 
-                    string tranTotalBlockHandle = (string)ThreadContext.Stacks["Transactions"].Pop();
+                    string tranTotalBlockHandle = ThreadContext.Stacks["Transactions"].Pop();
                     tran = (Transaction)ThreadContext.Properties[tranTotalBlockHandle];
                     ThreadContext.Stacks["Transactions"].Push(tranTotalBlockHandle);
 
@@ -655,7 +655,7 @@ namespace log4net.Appender
 
                     if (!CheckTransactionName(loggingEvent, tranTotalUnblockName, "UNBLOCK")) return;
 
-                    string tranTotalUnblockHandle = (string)ThreadContext.Stacks["Transactions"].Pop();
+                    string tranTotalUnblockHandle = ThreadContext.Stacks["Transactions"].Pop();
                     tran = (Transaction)ThreadContext.Properties[tranTotalUnblockHandle];
                     ThreadContext.Stacks["Transactions"].Push(tranTotalUnblockHandle);
 
@@ -687,7 +687,7 @@ namespace log4net.Appender
 
                     // DISCARD pops the handle without pushing it back. Like END, it leaves the
                     // earlier transaction on top for the restore step after forwarding.
-                    string discardTranHandle = (string)ThreadContext.Stacks["Transactions"].Pop();
+                    string discardTranHandle = ThreadContext.Stacks["Transactions"].Pop();
                     tran = (Transaction)ThreadContext.Properties[discardTranHandle];
 
                     if (m_agentLoaded)
@@ -828,7 +828,7 @@ namespace log4net.Appender
             // Once the incoming log event has been logged, we can reset the transaction handle back on the thread properties.
             if (operation.Equals("END") || operation.Equals("DISCARD") || operation.Equals("REPORT"))
             {
-                string threadTranHandle = (string)ThreadContext.Stacks["Transactions"].Pop();
+                string threadTranHandle = ThreadContext.Stacks["Transactions"].Pop();
                 tran = (Transaction)ThreadContext.Properties[threadTranHandle];
                 // Null here means the top handle has no object under it, for example because the
                 // stack was empty. The summary properties are then left as they are.

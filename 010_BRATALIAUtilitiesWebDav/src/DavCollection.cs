@@ -598,7 +598,7 @@ namespace BRATALIA.Utilities.WebDav {
                 // SetContext changes the shared static expression, so concurrent listings can
                 // interleave between here and the Clone.
                 GetCollectionsXPath.SetContext(nsmgr);
-                XPathNodeIterator result = nav.Select((XPathExpression)GetCollectionsXPath.Clone());
+                XPathNodeIterator result = nav.Select(GetCollectionsXPath.Clone());
 
                 /* DIFF from Java code that calls build DavResource. Reason we are not doing it here is because we are doing
                  * the call to get the resources in this class instead (need to get info from the response host, not request
@@ -653,7 +653,7 @@ namespace BRATALIA.Utilities.WebDav {
             DavFileInfo[] files = null;
             try {
                 GetFilesXPath.SetContext(nsmgr);
-                XPathNodeIterator result = nav.Select((XPathExpression)GetFilesXPath.Clone());
+                XPathNodeIterator result = nav.Select(GetFilesXPath.Clone());
                 
                 // Sub-collections are filtered out by the XPath expression, which only
                 // selects responses with status 200 whose resourcetype is not a collection.
@@ -698,7 +698,7 @@ namespace BRATALIA.Utilities.WebDav {
 
             try {
                 GetChildCountXPath.SetContext(nsmgr);
-                XPathNodeIterator result = nav.Select((XPathExpression)GetChildCountXPath.Clone());
+                XPathNodeIterator result = nav.Select(GetChildCountXPath.Clone());
 
                 // need to subtract one because returned values includes the current collection (directory)
                 fileCount = result.Count - 1;

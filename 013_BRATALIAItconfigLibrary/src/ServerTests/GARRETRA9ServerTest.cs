@@ -81,7 +81,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 								m_statusWriter.Write(":  ");
 
 								string strType = (string)((Array)strArray.GetValue(3)).GetValue(numAttributes);
-								object oValue = (object)((Array)strArray.GetValue(4)).GetValue(numAttributes);
+								object oValue = ((Array)strArray.GetValue(4)).GetValue(numAttributes);
 
 								if(strType == "Int64")
 								{

@@ -217,7 +217,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 				{
 					if(this.m_garretraObject is Workspace)
 					{
-						((IWorkspace)(Workspace)this.m_garretraObject).Close() ;
+						((Workspace)this.m_garretraObject).Close() ;
 					}
 				}
 				this.m_isServerConnected = false ;
@@ -284,7 +284,7 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 				{
 					if(this.m_garretraObject is Workspace)
 					{
-						((IWorkspace)(Workspace)this.m_garretraObject).Close() ;
+						((Workspace)this.m_garretraObject).Close() ;
 					}
 				}
 				this.m_isServerConnected = false ;

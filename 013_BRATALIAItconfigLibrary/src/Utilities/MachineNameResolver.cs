@@ -23,7 +23,7 @@ namespace BRATALIA.Itconfig.Library.Utilities
 			args.Add(machineName);
 			args.Add(txtBox);
 			args.Add(errProvider);
-			this.Start((object) args);
+			this.Start(args);
 		}
 
 		protected override void OnStart(object argument)

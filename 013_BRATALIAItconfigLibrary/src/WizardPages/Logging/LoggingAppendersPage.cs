@@ -844,7 +844,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
                             break;
                         case AppenderType.ARMAppender:
                             {
-                                ARMAppender arm = (ARMAppender)m_currentAppender as ARMAppender;
+                                ARMAppender arm = m_currentAppender as ARMAppender;
                                 m_txtAgent.Text = arm.Agent;
                                 m_txtAppName.Text = arm.AppName;
                                 m_txtGroupName.Text = arm.GroupName;

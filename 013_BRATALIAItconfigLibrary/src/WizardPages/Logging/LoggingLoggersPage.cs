@@ -504,7 +504,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
 				int idx = m_logConfig.Loggers.GetIndexOf(selectedLogger);
 				if (idx == -1)
 				{
-					m_currentLogger = new Logger(selectedLogger, (string)m_cmbLevel.SelectedItem, (bool)m_cbInherit.Checked);
+					m_currentLogger = new Logger(selectedLogger, (string)m_cmbLevel.SelectedItem, m_cbInherit.Checked);
 					m_logConfig.Loggers.Add(m_currentLogger);
 				}
 				else

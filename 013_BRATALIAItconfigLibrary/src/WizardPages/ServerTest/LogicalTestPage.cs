@@ -353,7 +353,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest {
         private void UpdateLogicalNames() {
             // On a null factory the failure is logged and the application is asked to exit.
             SelviFen.ObjectFactoryMulti2 objectFactoryMulti = m_userContext.GetObjectFactoryMulti(true);
-            if (objectFactoryMulti == (SelviFen.ObjectFactoryMulti2)null) {
+            if (objectFactoryMulti == null) {
                 if (log != null) {
                     log.Fatal(Properties.Resources.ERR_FATAL + Properties.Resources.ERR_OBJECTFACTORYMULTI + Properties.Resources.ERR_REINSTALL_CLIENT);
                 }
@@ -400,7 +400,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest {
 
             SelviFen.ObjectFactoryMulti2 objectFactoryMulti = m_userContext.GetObjectFactoryMulti(false);
 
-            if (objectFactoryMulti == (SelviFen.ObjectFactoryMulti2)null) {
+            if (objectFactoryMulti == null) {
                 if (log != null) {
                     log.Fatal(Properties.Resources.ERR_FATAL + Properties.Resources.ERR_OBJECTFACTORYMULTI + Properties.Resources.ERR_REINSTALL_CLIENT);
                 }
@@ -431,7 +431,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest {
             // Determine which server is selected.
             SelviFen.ServerDefs serverDefs;
             SelviFen.ObjectFactoryMulti2 objectFactoryMulti = m_userContext.GetObjectFactoryMulti(false);
-            if (objectFactoryMulti == (SelviFen.ObjectFactoryMulti2)null) {
+            if (objectFactoryMulti == null) {
                 if (log != null) {
                     log.Fatal(Properties.Resources.ERR_FATAL + Properties.Resources.ERR_OBJECTFACTORYMULTI + Properties.Resources.ERR_REINSTALL_CLIENT);
                 }
