@@ -394,13 +394,13 @@ namespace BRATALIA.Itconfig.Library.Forms
                      m_cmbLevelMatch.SelectedValue = filter.LevelToMatch;
                      break;
                   case FilterType.LevelRangeFilter:
-                     LevelRangeFilter filter1 = (LevelRangeFilter)m_currentFilter;
-                     m_cmbMinimum.SelectedValue = filter1.LevelMin;
-                     m_cmbMaximum.SelectedValue = filter1.LevelMax;
+                     LevelRangeFilter rangeFilter = (LevelRangeFilter)m_currentFilter;
+                     m_cmbMinimum.SelectedValue = rangeFilter.LevelMin;
+                     m_cmbMaximum.SelectedValue = rangeFilter.LevelMax;
                      break;
                   case FilterType.StringMatchFilter:
-                     StringMatchFilter filter2 = (StringMatchFilter)m_currentFilter;
-                     m_txtStringMatch.Text = filter2.StringToMatch;
+                     StringMatchFilter stringMatchFilter = (StringMatchFilter)m_currentFilter;
+                     m_txtStringMatch.Text = stringMatchFilter.StringToMatch;
                      break;
                   default:
                      break;

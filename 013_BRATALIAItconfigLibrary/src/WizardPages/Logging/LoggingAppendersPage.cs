@@ -762,11 +762,11 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
                     {
                         case AppenderType.EventLogAppender:
                             {
-                                string eventLogName =
+                                string eventSource =
                                     ((EventLogAppender)m_currentAppender).EventSource;
-                                if (eventLogName != null && eventLogName.Length > 0)
+                                if (eventSource != null && eventSource.Length > 0)
                                 {
-                                    m_txtEventSource.Text = eventLogName;
+                                    m_txtEventSource.Text = eventSource;
                                 }
                                 else
                                 {
@@ -859,26 +859,26 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
                                 m_lstSelected.Items.Clear();
                                 m_lstAvailable.Items.Clear();
 
-                                bool b = false;
+                                bool isReferenced = false;
                                 // for each appender in logconfig
                                 foreach (Appender list_item in m_logConfig.Appenders)
                                 {
                                     // skip the one being displayed
                                     if (list_item.Name != m_currentAppender.Name)
                                     {
-                                        b = false;
+                                        isReferenced = false;
 
                                         // for each appenderref in this appender
-                                        foreach (string temp in arm.AppenderRefs)
+                                        foreach (string appenderRef in arm.AppenderRefs)
                                         {
-                                            if (list_item.Name == temp)
+                                            if (list_item.Name == appenderRef)
                                             {
                                                 m_lstSelected.Items.Add(list_item.Name);
-                                                b = true;
+                                                isReferenced = true;
                                             }
                                         }
 
-                                        if (!b)
+                                        if (!isReferenced)
                                             m_lstAvailable.Items.Add(list_item.Name);
                                     }
                                 }
@@ -1161,18 +1161,18 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
             string nameToRemove = (string)m_lstAppenders.Items[index];
 
             // remove appender from ARM appenders appenderRefs
-            foreach (Appender a in m_logConfig.Appenders)
+            foreach (Appender appender in m_logConfig.Appenders)
             {
-                if (a is ARMAppender)
+                if (appender is ARMAppender)
                 {
                     // The break is needed because removing from the list ends the enumeration that
                     // is in progress. It also means only the first matching reference is removed
                     // from each list.
-                    foreach (string b in ((ARMAppender)a).AppenderRefs)
+                    foreach (string appenderRef in ((ARMAppender)appender).AppenderRefs)
                     {
-                        if (b.Equals(nameToRemove))
+                        if (appenderRef.Equals(nameToRemove))
                         {
-                            ((ARMAppender)a).AppenderRefs.Remove(b);
+                            ((ARMAppender)appender).AppenderRefs.Remove(appenderRef);
                             break;
                         }
                     }
@@ -1180,13 +1180,13 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
             }
 
             // remove appender from loggers
-            foreach (LoggerBase log in m_logConfig.Loggers)
+            foreach (LoggerBase logger in m_logConfig.Loggers)
             {
-                foreach (string name in log.AppenderRefs)
+                foreach (string name in logger.AppenderRefs)
                 {
                     if (name.Equals(nameToRemove))
                     {
-                        log.AppenderRefs.Remove(name);
+                        logger.AppenderRefs.Remove(name);
                         break;
                     }
                 }

@@ -293,9 +293,9 @@ namespace BRATALIA.Itconfig.Library.WizardPages.Logging
 						delList.Add(appenderRef);
 				}
 
-				foreach (string delters in delList)
+				foreach (string staleRef in delList)
 				{
-					theLogger.AppenderRefs.Remove(delters);
+					theLogger.AppenderRefs.Remove(staleRef);
 				}
 
 			}

@@ -228,11 +228,11 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest {
                 return null;
             }
 
-            string vectorLog = serverTestForm.GetTestLog();
+            string testLog = serverTestForm.GetTestLog();
 
             // Only non-empty logs are written at debug level.
-            if (vectorLog != null && vectorLog.Length > 0) {
-                ilog.Debug(Properties.Resources.IDS_FUNC_DEBUG + Environment.NewLine + vectorLog);
+            if (testLog != null && testLog.Length > 0) {
+                ilog.Debug(Properties.Resources.IDS_FUNC_DEBUG + Environment.NewLine + testLog);
             }
 
             Cursor.Current = Cursors.Default;
@@ -241,7 +241,7 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest {
             // failure with an empty log returns this page's name and leaves the user here.
             if (serverTestForm.TestWasSuccessful == true) {
                 TestFinishedPage testFinishedPage = (TestFinishedPage)Wizard.GetWizardPage("TestFinishedPage");
-                testFinishedPage.TestLog = vectorLog;
+                testFinishedPage.TestLog = testLog;
                 testFinishedPage.TestSuccessful = true;
                 // Lets the results page's Back return to this page.
                 testFinishedPage.PreviousPage = Name;
@@ -249,11 +249,11 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest {
                 return ("TestFinishedPage");
             }
 
-            if ((vectorLog != null) &&
-                 (vectorLog.Length > 0)) {
+            if ((testLog != null) &&
+                 (testLog.Length > 0)) {
                 TestFinishedPage testFinishedPage = (TestFinishedPage)Wizard.GetWizardPage("TestFinishedPage");
                 testFinishedPage.PreviousPage = Name;
-                testFinishedPage.TestLog = vectorLog;
+                testFinishedPage.TestLog = testLog;
                 testFinishedPage.TestSuccessful = false;
 
                 return ("TestFinishedPage");
