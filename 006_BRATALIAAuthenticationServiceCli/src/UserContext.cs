@@ -258,7 +258,7 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
             // Domain, clear its password, then write the new one. The reply is then read back to
             // confirm the change.
             String metadataList;
-            String logins = "";
+            String loginId = "";
             int Flags = 8576;
 
             // UserID and Domain are placed into the search expression as they are.
@@ -275,21 +275,21 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
                 {
                     // If several Login elements come back, the last Id read is used. If none come
                     // back, the Id stays empty.
-                    logins = metadataReader.GetAttribute("Id");
+                    loginId = metadataReader.GetAttribute("Id");
                 }
 
             }
             metadataReader.Close();
 
             /*** clear the password ***/
-            String newLogin = "<Login id=\"" + logins + "\" Password=\"\"/>";
+            String newLogin = "<Login id=\"" + loginId + "\" Password=\"\"/>";
             Flags = 32768;
             ((IOMI)repository.IOmi).GetMetadata(newLogin, out metadataList, "GARRETRA", Flags, null);
             /*** this doesn't clear the computed password (SASMD_LOGIN.PASSWORD) ***/
 
 
             /*** now change to the new password ***/
-            newLogin = "<Login id=\"" + logins + "\" Password=\"" + SecurityElement.Escape(omrLogin.SecurePassword.ConvertToString()) + "\"/>";
+            newLogin = "<Login id=\"" + loginId + "\" Password=\"" + SecurityElement.Escape(omrLogin.SecurePassword.ConvertToString()) + "\"/>";
             Flags = 268566528;
             ((IOMI)repository.IOmi).UpdateMetadata(newLogin, out metadataList, "GARRETRA", Flags, null);
 

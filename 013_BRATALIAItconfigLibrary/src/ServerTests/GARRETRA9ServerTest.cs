@@ -72,16 +72,16 @@ namespace BRATALIA.Itconfig.Library.ServerTests
 
 							Array strArray;
 							attributeList.GetAttributes("", out strArray);
-							int numAttributes;
+							int attributeIndex;
 							// Index 0 of the attributes array holds the names, 3 the types and 4
 							// the values, each indexed by attribute.
-							for(numAttributes = 0; numAttributes < ((Array)strArray.GetValue(0)).GetLength(0); numAttributes++)
+							for(attributeIndex = 0; attributeIndex < ((Array)strArray.GetValue(0)).GetLength(0); attributeIndex++)
 							{
-								m_statusWriter.Write(((Array)strArray.GetValue(0)).GetValue(numAttributes));
+								m_statusWriter.Write(((Array)strArray.GetValue(0)).GetValue(attributeIndex));
 								m_statusWriter.Write(":  ");
 
-								string strType = (string)((Array)strArray.GetValue(3)).GetValue(numAttributes);
-								object oValue = ((Array)strArray.GetValue(4)).GetValue(numAttributes);
+								string strType = (string)((Array)strArray.GetValue(3)).GetValue(attributeIndex);
+								object oValue = ((Array)strArray.GetValue(4)).GetValue(attributeIndex);
 
 								if(strType == "Int64")
 								{

@@ -667,13 +667,13 @@ namespace BRATALIA.Itconfig.Library.Utilities
                     return;
                 }
 
-                string disable = (string)hkey_temp.GetValue("EnableDCOM");
+                string enableDcom = (string)hkey_temp.GetValue("EnableDCOM");
 
-                if (disable != null && disable.Length > 0)
+                if (enableDcom != null && enableDcom.Length > 0)
                 {
                     // Only the exact value "Y" counts as enabled; any other non-empty value is
                     // reported as disabled.
-                    if (disable.Equals("Y"))
+                    if (enableDcom.Equals("Y"))
                     {
                         m_isDcomEnabled = Properties.Resources.IDS_DCOM_ENABLED;
                     }
@@ -688,7 +688,7 @@ namespace BRATALIA.Itconfig.Library.Utilities
                     return;
                 }
 
-                disable = null;
+                enableDcom = null;
 
                 object intAuthLevel = hkey_temp.GetValue("LegacyAuthenticationLevel");
                 if (intAuthLevel != null)

@@ -40,7 +40,7 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                 // Reads type in the element's own namespace; a type attribute in another namespace
                 // is not seen and yields an empty string, which falls to the default case.
                 string filterType = element.GetAttribute("type", element.NamespaceURI);
-                Filter moreFilters;
+                Filter filter;
 
                 // Matching is on the exact, case-sensitive log4net type name; any other value,
                 // including an empty one, becomes an UnsupportedFilter so that no filter is
@@ -48,26 +48,26 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                 switch (filterType)
                 {
                     case "log4net.Filter.LevelRangeFilter":
-                            moreFilters = new LevelRangeFilter(element);
+                            filter = new LevelRangeFilter(element);
                         break;
                     case "log4net.Filter.LevelMatchFilter":
-                            moreFilters = new LevelMatchFilter(element);
+                            filter = new LevelMatchFilter(element);
                         break;
                     case "log4net.Filter.StringMatchFilter":
-                            moreFilters = new StringMatchFilter(element);
+                            filter = new StringMatchFilter(element);
                         break;
                     case "log4net.Filter.DenyAllFilter":
                             // DenyAllFilter carries no settings, so the element is not passed in.
-                            moreFilters = new DenyAllFilter();
+                            filter = new DenyAllFilter();
                         break;
                     default:
-                        moreFilters = new UnsupportedFilter(element);
+                        filter = new UnsupportedFilter(element);
                         break;
                 }
 
                 // Filters are appended in document order, and log4net evaluates filters in that
                 // order, so keeping it preserves behaviour.
-                Add(moreFilters);
+                Add(filter);
             }
         }
 

@@ -264,14 +264,14 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                     }
                     else
                     {
-                        FileInfo currentDir = new FileInfo(allUserDirectory.FullName + @"\touch_itconfig");
+                        FileInfo probeFile = new FileInfo(allUserDirectory.FullName + @"\touch_itconfig");
 
                         try
                         {
-                            FileStream stream = currentDir.Open(
+                            FileStream stream = probeFile.Open(
                                 FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
                             stream.Close();
-                            currentDir.Delete();
+                            probeFile.Delete();
                             m_allUsersIsEditable = true;
                         }
                         catch (UnauthorizedAccessException)
@@ -315,14 +315,14 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                 }
                 else
                 {
-                    FileInfo currentDir = new FileInfo(currUserDirectory.FullName + @"\touch_itconfig");
+                    FileInfo probeFile = new FileInfo(currUserDirectory.FullName + @"\touch_itconfig");
 
                     try
                     {
-                        FileStream stream = currentDir.Open(
+                        FileStream stream = probeFile.Open(
                             FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
                         stream.Close();
-                        currentDir.Delete();
+                        probeFile.Delete();
                         m_currUserIsEditable = true;
                     }
                     catch (UnauthorizedAccessException)

@@ -71,8 +71,8 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
 
                 // The two counters let a COM failure on the last definition be rethrown instead of
                 // being logged and skipped.
-                int totalStatements = servNames.Length;
-                int executedStatements = 0;
+                int serverDefCount = servNames.Length;
+                int attemptedServerDefs = 0;
 
                 foreach (String dName in servNames)
                 {
@@ -184,7 +184,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                         {
                             // Counted before the attempt so the failure check below can tell
                             // whether this was the last definition.
-                            executedStatements++;
+                            attemptedServerDefs++;
                             object createdObj;
                             
                             createdObj = factory.CreateObjectByServer(name, true, serverDef, login.UserID,
@@ -222,19 +222,19 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                             // Successful logins are stored for reuse, except credentials taken
                             // from the metadata connection.
                             if (!bCredsAreOTP) userContext.AddLogin(login);
-                            string betterLog = factory.GetCreationLog(true, false);
+                            string creationLog = factory.GetCreationLog(true, false);
                             string createdAtMachine = String.Empty;
 
-                            ConnectionAttemptCollection attempts = new ConnectionAttemptCollection(betterLog);
+                            ConnectionAttemptCollection attempts = new ConnectionAttemptCollection(creationLog);
                             
                             // The break leaves only the inner loop. A later matching attempt
                             // overwrites createdAtMachine, so the last match wins.
                             foreach (ConnectionAttempt attempt in attempts)
                             {
-                                string[] score = attempt.GetDescription();
-                                foreach (string possibleScore in score)
+                                string[] descriptionLines = attempt.GetDescription();
+                                foreach (string descriptionLine in descriptionLines)
                                 {
-                                    if (possibleScore.Equals("Connected.") || possibleScore.Equals("Redirected."))
+                                    if (descriptionLine.Equals("Connected.") || descriptionLine.Equals("Redirected."))
                                     {   // Note: removing ("Reused.") from the above check as we want to know which IO
                                         //  server we are curently connected TO, whether the connection is new OR
                                         //  reused
@@ -282,7 +282,7 @@ namespace BRATALIA.AuthenticationService.ConnectionFactory
                                     }
 
                                     log.Info(t);
-                                    if (executedStatements == totalStatements)
+                                    if (attemptedServerDefs == serverDefCount)
                                     {
                                         throw comEx;
                                     }
