@@ -321,15 +321,15 @@ namespace BRATALIA.Metadata
                 var xDoc = new XmlDocument();
 
 
-                string outRequest = "";
+                string response = "";
                 try
                 {
                     GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
                     xDoc.LoadXml(" <GetUserFolders>\n                                        <Folder PersonName='" + System.Security.SecurityElement.Escape(MetaPerson) + @"' FolderName='Application Data'/>
                                     </GetUserFolders>");
 
-                    o.DoRequest(xDoc.OuterXml.ToString(), out outRequest);
-                    xDoc.LoadXml(outRequest);
+                    o.DoRequest(xDoc.OuterXml.ToString(), out response);
+                    xDoc.LoadXml(response);
 
                     var node = xDoc.SelectSingleNode("GetUserFolders/Folder");
 
@@ -365,15 +365,15 @@ namespace BRATALIA.Metadata
                 PublicTypes.Folder folder = null;
                 var xDoc = new XmlDocument();
 
-                string outRequest = "";
+                string response = "";
                 try
                 {
                     GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
                     xDoc.LoadXml(" <GetUserFolders>\n                                        <Folder PersonName='" + System.Security.SecurityElement.Escape(MetaPerson) + @"' FolderName='Home Folder'/>
                                     </GetUserFolders>");
 
-                    o.DoRequest(xDoc.OuterXml.ToString(), out outRequest);
-                    xDoc.LoadXml(outRequest);
+                    o.DoRequest(xDoc.OuterXml.ToString(), out response);
+                    xDoc.LoadXml(response);
 
                     var node = xDoc.SelectSingleNode("GetUserFolders/Folder");
 
@@ -443,15 +443,15 @@ namespace BRATALIA.Metadata
                 var xDoc = new XmlDocument();
 
 
-                string outRequest = "";
+                string response = "";
                 try
                 {
                     GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
                     xDoc.LoadXml(" <GetUserFolders>\n                                        <Folder PersonName='" + System.Security.SecurityElement.Escape(MetaPerson) + @"' FolderName='My Folder'/>
                                     </GetUserFolders>");
 
-                    o.DoRequest(xDoc.OuterXml.ToString(), out outRequest);
-                    xDoc.LoadXml(outRequest);
+                    o.DoRequest(xDoc.OuterXml.ToString(), out response);
+                    xDoc.LoadXml(response);
 
                     var node = xDoc.SelectSingleNode("GetUserFolders/Folder");
 
@@ -747,13 +747,13 @@ namespace BRATALIA.Metadata
             XmlDocument res;
             _userContext.GetRepository().DoRequestWrapper(q, out res);
 
-            XmlNodeList ret = res.SelectNodes(select);
-            if (ret == null)
+            XmlNodeList selectedNodes = res.SelectNodes(select);
+            if (selectedNodes == null)
                 return null;
 
             Collection<Root> colldoc = new Collection<Root>();
 
-            foreach (XmlNode collnode in ret)
+            foreach (XmlNode collnode in selectedNodes)
             {
                 string dynType = collnode.LocalName;
                 KnownMetadataType knownType;
@@ -1045,7 +1045,7 @@ namespace BRATALIA.Metadata
         ///   'GARRETRA Folders' element of a repository, an exception is thrown.
         /// </remarks>
 
-        private PrimaryTypes.Tree FindFirstLevelFolderId(string folderName)
+        private PrimaryTypes.Tree FindFirstLevelFolder(string folderName)
         {
 
             var templateBuilder = new StringBuilder(256);
@@ -1069,10 +1069,10 @@ namespace BRATALIA.Metadata
             GARRETRAOMI.IOMI o = (GARRETRAOMI.IOMI)_userContext.GetRepository().IOmi;
 
 
-            string outRequest;
-            o.DoRequest(templateBuilder.ToString(), out outRequest);
+            string response;
+            o.DoRequest(templateBuilder.ToString(), out response);
             var xDoc = new XmlDocument();
-            xDoc.LoadXml(outRequest);
+            xDoc.LoadXml(response);
 
             var node = xDoc.SelectSingleNode("/GetMetadata/Metadata/SoftwareComponent/SoftwareTrees/Tree");
 
@@ -1121,7 +1121,7 @@ namespace BRATALIA.Metadata
                 publicType = pTypes[0];
             }
 
-            string firstLevelId = FindFirstLevelFolderId(firstPathPart).Id;
+            string firstLevelId = FindFirstLevelFolder(firstPathPart).Id;
 
             if (firstLevelId.Length == 0)
             {
@@ -1323,10 +1323,10 @@ namespace BRATALIA.Metadata
             else
                 valueNode.InnerXml = nav.InnerXml;
 
-            string[] tmpIds = repositoryId.Trim().Split('.');
-            if (tmpIds[0] != "A0000001")
+            string[] idParts = repositoryId.Trim().Split('.');
+            if (idParts[0] != "A0000001")
             {
-                string repoToUse = "A0000001." + tmpIds[0];
+                string repoToUse = "A0000001." + idParts[0];
                 Logger.Log.DebugFormat("Received what looks like an object id, changing it to a repository id.  {0} changed to {1}", repositoryId, repoToUse);
                 repositoryId = repoToUse;
             }

@@ -830,7 +830,7 @@ namespace BRATALIA.Metadata
 					{
 						do
 						{
-							string roleName = children.LocalName;
+							string memberTypeName = children.LocalName;
 							object obj = null;
 
 							// This passes the UserContext property, so _userContext must be set
@@ -839,8 +839,8 @@ namespace BRATALIA.Metadata
 							object[] parms = { UserContext, children };
 							
 							KnownMetadataType kmt;
-							if (KnownMetadataTypes.TypeList.ContainsKey(roleName))
-								kmt = KnownMetadataTypes.TypeList[roleName];
+							if (KnownMetadataTypes.TypeList.ContainsKey(memberTypeName))
+								kmt = KnownMetadataTypes.TypeList[memberTypeName];
 							else
 								kmt = KnownMetadataTypes.TypeList["Undifferentiated"];
 

@@ -517,26 +517,26 @@ namespace log4net.Appender
 
                     // Message should be in the format of <transaction name> <successful|aborted|failed|unknown>
                     // Extract transaction name and status from rendered message.
-                    int tranStatusIndex = loggingEvent.RenderedMessage.IndexOf(" ") + 1; // Add 1 to skip blank space.
+                    int endTranNameIndex = loggingEvent.RenderedMessage.IndexOf(" ") + 1; // Add 1 to skip blank space.
                     // IndexOf returns -1 when there is no second space, so tranEndIndex becomes 0.
                     // In that case the whole remainder is the name and the status stays "unknown".
-                    int tranEndIndex = loggingEvent.RenderedMessage.IndexOf(" ", tranStatusIndex) + 1;
+                    int tranEndIndex = loggingEvent.RenderedMessage.IndexOf(" ", endTranNameIndex) + 1;
 
                     if (tranEndIndex > 0)
                     {
                         // For example, with "END order successful" the first space is at 3, so the
                         // name starts at 4. The second space is at 9, so tranEndIndex is 10. The
                         // name length is 10 - 4 - 1 = 5 ("order") and the status starts at 10.
-                        int tranEndNameLength = tranEndIndex - tranStatusIndex - 1;
+                        int tranEndNameLength = tranEndIndex - endTranNameIndex - 1;
                         int tranEndLength = loggingEvent.RenderedMessage.Length - tranEndIndex;
 
                         statusString = loggingEvent.RenderedMessage.Substring(tranEndIndex, tranEndLength);
-                        tranName = loggingEvent.RenderedMessage.Substring(tranStatusIndex, tranEndNameLength);
+                        tranName = loggingEvent.RenderedMessage.Substring(endTranNameIndex, tranEndNameLength);
                     }
                     else 
                     {
-                        int tranEndNameLength = loggingEvent.RenderedMessage.Length - tranStatusIndex;
-                        tranName = loggingEvent.RenderedMessage.Substring(tranStatusIndex, tranEndNameLength);
+                        int tranEndNameLength = loggingEvent.RenderedMessage.Length - endTranNameIndex;
+                        tranName = loggingEvent.RenderedMessage.Substring(endTranNameIndex, tranEndNameLength);
                     }
 
                     // Nothing is popped or forwarded when the name does not match the current
@@ -937,23 +937,23 @@ namespace log4net.Appender
 
             // The capacity passed here is only a starting size. ToArray returns only the bytes
             // that were written.
-            MemoryStream msProtocolVersion = new MemoryStream(length);
+            MemoryStream correlatorStream = new MemoryStream(length);
             // Writing in big endian convention; it gets reversed later if this is a little-endian system.
-            msProtocolVersion.Write(byteLength, 0, byteLength.Length); // correlator version, correlator length. Take length and cast it into the first 2 bytes.
-            msProtocolVersion.WriteByte(255); // Number 2
+            correlatorStream.Write(byteLength, 0, byteLength.Length); // correlator version, correlator length. Take length and cast it into the first 2 bytes.
+            correlatorStream.WriteByte(255); // Number 2
             // The second flag byte depends on the trace flag taken from TranFlags.
             if (m_traceFlag == arm_flag_trace_request)
-                msProtocolVersion.WriteByte(192); // Number 3
+                correlatorStream.WriteByte(192); // Number 3
             else
-                msProtocolVersion.WriteByte(0);   // Number 3
+                correlatorStream.WriteByte(0);   // Number 3
 
-            msProtocolVersion.Write(utf16UniqueID, 0, utf16UniqueID.Length);
+            correlatorStream.Write(utf16UniqueID, 0, utf16UniqueID.Length);
 
             // Generation of correlator for vendor information (size=0; number of optional ARM protocols= 0)
             // not implemented...yet, (not required for our purposes anyways).
 
             // The final correlator representation in bytes
-            return msProtocolVersion.ToArray();
+            return correlatorStream.ToArray();
         }
 
         /// <summary>

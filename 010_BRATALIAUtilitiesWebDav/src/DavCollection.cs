@@ -682,7 +682,7 @@ namespace BRATALIA.Utilities.WebDav {
         /// Gets a count of files and subcollections in a collection.
         /// </summary>
         internal static int InternalGetChildCount(string href, DavContext context) {
-            int fileCount = 0;
+            int childCount = 0;
 
             // We need to build the list of files but we do not want
             // to get into recursion for each sub collection,
@@ -701,7 +701,7 @@ namespace BRATALIA.Utilities.WebDav {
                 XPathNodeIterator result = nav.Select(GetChildCountXPath.Clone());
 
                 // need to subtract one because returned values includes the current collection (directory)
-                fileCount = result.Count - 1;
+                childCount = result.Count - 1;
 
             }
             catch (XPathException ex) {
@@ -709,7 +709,7 @@ namespace BRATALIA.Utilities.WebDav {
             }
             // Returns 0 if the XPath evaluation failed, which a non-recursive Delete treats as
             // empty.
-            return fileCount;
+            return childCount;
         }
 
         /// <summary>

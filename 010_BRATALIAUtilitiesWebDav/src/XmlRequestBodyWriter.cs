@@ -28,12 +28,12 @@ namespace BRATALIA.Utilities.WebDav
       if (writerDelegate != null)
       {
         request.ContentType = "text/xml";
-        using (MemoryStream bodyWriter = new MemoryStream())
+        using (MemoryStream bodyStream = new MemoryStream())
         {
           Encoding encoding = new UTF8Encoding(false);
           // UTF8Encoding(false) writes no byte-order mark, so the body starts directly with the
           // XML declaration.
-          XmlTextWriter xwriter = new XmlTextWriter(bodyWriter, encoding);
+          XmlTextWriter xwriter = new XmlTextWriter(bodyStream, encoding);
 
           xwriter.Formatting = Formatting.Indented;
 
@@ -41,13 +41,13 @@ namespace BRATALIA.Utilities.WebDav
 
           // The delegate must flush the writer itself, because the buffer is taken here without a
           // flush.
-          byte[] buffer = bodyWriter.ToArray();
+          byte[] buffer = bodyStream.ToArray();
           // Non-ASCII bytes appear as '?' in this log line only; the bytes sent are unchanged.
           Log.Debug(ASCIIEncoding.ASCII.GetString(buffer));
 
           // Length is read before Close, because closing the XmlTextWriter also closes the
           // MemoryStream, and Length then throws.
-          request.ContentLength = bodyWriter.Length;
+          request.ContentLength = bodyStream.Length;
           xwriter.Close();
 
           using (Stream requestStream = request.GetRequestStream())

@@ -73,16 +73,16 @@ namespace BRATALIA.Metadata.PublicTypes
 		public static ReadOnlyCollection<LogicalServer> GetLogicalServers (UserContext userContext)
 		{
 			Foundation foundation = Foundation.GetFoundation (userContext);
-			List<LogicalServer> directoryColl = new List<LogicalServer>();
-			Collection<BRATALIA.Metadata.Root> directoryFetchColl =
+			List<LogicalServer> logicalServers = new List<LogicalServer>();
+			Collection<BRATALIA.Metadata.Root> fetchedLogicalServers =
 				foundation.GetMetadataObjects("LogicalServer", 0, _logicalServerOptionsNavigable);
 			// The foreach casts each Root to PrimaryTypes.LogicalServer and throws
 			// InvalidCastException if the fetch returns any other type.
-			foreach (BRATALIA.Metadata.PrimaryTypes.LogicalServer logicalServer in directoryFetchColl) 
+			foreach (BRATALIA.Metadata.PrimaryTypes.LogicalServer logicalServer in fetchedLogicalServers) 
 			{
-				directoryColl.Add (new LogicalServer (logicalServer));
+				logicalServers.Add (new LogicalServer (logicalServer));
 			}
-			return directoryColl.AsReadOnly();
+			return logicalServers.AsReadOnly();
 		}
 
 		/// <summary>
@@ -188,11 +188,11 @@ namespace BRATALIA.Metadata.PublicTypes
 			Foundation foundation = Foundation.GetFoundation (this.UnderlyingObject.UserContext);
 
 			// We have to refresh the whole list as there is no way to retrieve only this logical server
-			Collection<BRATALIA.Metadata.Root> directoryFetchColl =
+			Collection<BRATALIA.Metadata.Root> fetchedLogicalServers =
 				foundation.GetMetadataObjects("LogicalServer", 0, _logicalServerOptionsNavigable);
 
 			// reget this object
-			foreach (BRATALIA.Metadata.PrimaryTypes.LogicalServer logicalServer in directoryFetchColl) 
+			foreach (BRATALIA.Metadata.PrimaryTypes.LogicalServer logicalServer in fetchedLogicalServers) 
 			{
 				// If no fetched object has this Id, the old underlying object is kept.
 				if (logicalServer.Id == this.UnderlyingLogicalServer.Id)
