@@ -435,17 +435,9 @@ namespace BRATALIA.AuthenticationService.ClientUserContext
                 }
                 else 
                 {
-                    try
-                    {
-                        HandleCOMException(e);
-                    }
-                    catch (UserContextException ce)
-                    {
-                        // A UserContextException is rethrown, with or without a security
-                        // package, so the method does not carry on as if connected.
-                        throw ce;
-                    }
-
+                    // A UserContextException from the handler passes on, with or without a
+                    // security package, so the method does not carry on as if connected.
+                    HandleCOMException(e);
                 }
             }
             // Only logins with a user id are cached. Blank integrated-authentication credentials
