@@ -608,6 +608,9 @@ namespace BRATALIA.Utilities.WebDav {
                 // Sized for every response; trimmed below once the current collection is filtered out.
                 collections = new DavCollectionInfo[result.Count];
 
+                // Unescaped paths are compared, so a different host name or escaping in the server's
+                // response still matches the self entry.
+                string selfPath = Uri.UnescapeDataString(new Uri(href).AbsolutePath);
                 int count = 0;
                 while (result.MoveNext()) {
                     if (result.Current is IHasXmlNode) {
@@ -616,9 +619,7 @@ namespace BRATALIA.Utilities.WebDav {
                         //build the collection - this applies host response and '/' to make sure it is valid path
                         string collectionPath = GetNormalizedHref(BuildHrefFromResponseHref(href, resultNode.InnerText));
 
-                        // Unescaped paths are compared, so a different host name or escaping in
-                        // the server's response still matches the self entry.
-                        if (!Uri.UnescapeDataString(new Uri(href).AbsolutePath).Equals(Uri.UnescapeDataString(new Uri(collectionPath).AbsolutePath))) {
+                        if (!selfPath.Equals(Uri.UnescapeDataString(new Uri(collectionPath).AbsolutePath))) {
                             collections[count++] = new DavCollectionInfo(collectionPath, context);
                         }
                     }
