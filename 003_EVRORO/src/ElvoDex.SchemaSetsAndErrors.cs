@@ -225,7 +225,7 @@ namespace EVRORO
         ActionTypeStatement = 3,
         ActionTypeDataset = 4,
         ActionTypeRowset = 6,
-        ActionTypeCommand = 6,
+        ActionTypeCommand = 8,
         ActionTypeProprietary = 7,
         /// <summary>
         /// LvlNumUnspecified is -1, the only negative member, so it cannot collide with a level
