@@ -92,6 +92,8 @@ namespace Tests.LoggingWizard
             Assert.Equal(new[] { "logger", "logger2", "root" }, Items(Find<ListBox>(Page, "m_lstLoggers")));
             Pick("m_lstLoggers", "logger");
             Click("m_btnDeleteLogger");
+            // The all-users folder had no loggers.xml: it is written anew and its logger names are offered.
+            Assert.Contains("BRATALIA.Itconfig", Find<ComboBox>(Page, "m_cmbName").Items.Cast<string>());
             Type("m_cmbName", "Tests.Wizard");
             Find<ComboBox>(Page, "m_cmbLevel").Focus();
             Find<ComboBox>(Page, "m_cmbLevel").SelectedItem = "INFO";

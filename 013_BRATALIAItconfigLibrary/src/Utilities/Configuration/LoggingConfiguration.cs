@@ -124,10 +124,10 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                     {
                         log.Error(Resources.ERR_ERROR + Resources.ERR_LOGGERS_NOTFOUND + Resources.ERR_REINSTALL_CLIENT, fnfex);
                     }
+                    // Only a file that could not be recreated skips the loop below; a recreated
+                    // one fills LoggerNames.
+                    return;
                 }
-                // This return skips the loop below, so even when the recreated file loads,
-                // LoggerNames stays empty for this instance.
-                return;
             }
             catch (XmlException xmlex)
             {
@@ -149,10 +149,8 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
                     {
                         log.Error(Resources.ERR_ERROR + Resources.ERR_LOGGERS_INVALID + Resources.ERR_REINSTALL_CLIENT, xmlex);
                     }
+                    return;
                 }
-                // As above, a recreated file leaves LoggerNames empty until a new instance is
-                // made.
-                return;
             }
 
             XmlNodeList arrLoggers = doc.GetElementsByTagName("logger");
