@@ -126,6 +126,26 @@ namespace Tests.MetadataWizard
         }
 
         [Fact]
+        public void TheControlOnItsOwnSavesForTheCurrentUser()
+        {
+            using (Form form = new Form())
+            {
+                MetadataConfigControl control = new MetadataConfigControl();
+                form.Controls.Add(control);
+                form.Show();
+                control.MachineName = "localhost";
+                control.Port = 8561;
+                control.AuthenticationDomain = "DefaultAuth";
+                control.UserName = "demo";
+                control.SecurePassword = "Demo-Pw1".ConvertToSecureString();
+                Find<CheckBox>(control, "m_cbCurrentUser").Checked = true;
+
+                Assert.True(control.SaveChanges());
+            }
+            AssertProfile(new MetadataConfiguration(ConfigFile.CurrentUser), "demo");
+        }
+
+        [Fact]
         public void AWrongPasswordFailsTheTestAndSavesNothing()
         {
             SaveProfile("m_radioCurrentUser", "demo", "wrong", "m_cbCurrentUser");

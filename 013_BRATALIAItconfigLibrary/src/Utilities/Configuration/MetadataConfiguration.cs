@@ -329,7 +329,8 @@ namespace BRATALIA.Itconfig.Library.Utilities.Configuration
 				}
 				
 			}
-			else if (CurrentConfigFile == ConfigFile.CurrentUser)
+			// Default is saved as the current user's, as MetadataConfigControl shows it.
+			else if (CurrentConfigFile == ConfigFile.CurrentUser || CurrentConfigFile == ConfigFile.Default)
 			{
 				strPath = CurrentUserPath + this.SystemFileName;
 				m_objFactory.WriteConfigFile(strPath, serverdef, null, SelviFen.RepositoryTypes.RepositoryOMR);
