@@ -131,6 +131,18 @@ namespace Tests.ServerTest
         }
 
         [Fact]
+        public void BrowseFromAMalformedPathOpensTheFileDialog()
+        {
+            Find<RadioButton>(Page, "m_radioSpecifyFiles").Checked = true;
+            foreach (string box in new[] { "System", "User" })
+            {
+                Find<TextBox>(Page, box == "System" ? "m_txtServerFile" : "m_txtUserFile").Text = "   ";
+                // Both buttons share one dialog, which WhileShown closes (Cancel).
+                Assert.True(WhileShown("DialogForm", Find<Button>(Page, "m_btnBrowse" + box).PerformClick, form => true));
+            }
+        }
+
+        [Fact]
         public void CopyPutsTheDiagnosticsAndTheLogOnTheClipboard()
         {
             TestManually("440196D4-90F0-11D0-9F41-00A024BB830C", 8591, "hostadmin", "Host-Pw1");

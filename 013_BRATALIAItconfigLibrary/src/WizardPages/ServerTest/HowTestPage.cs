@@ -418,6 +418,15 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest
                         m_openMetadataFile.FileName = metadataFile.Name;
                     }
                 }
+                catch (ArgumentException)
+                {
+                    // A malformed path opens the dialog as a missing file does; the box's
+                    // validation shows the error.
+                }
+                catch (NotSupportedException)
+                {
+                    // A colon in the middle of the path: as above.
+                }
                 catch (System.IO.IOException)
                 {
                     throw;
@@ -454,6 +463,15 @@ namespace BRATALIA.Itconfig.Library.WizardPages.ServerTest
                         m_openMetadataFile.InitialDirectory = metadataFile.DirectoryName;
                         m_openMetadataFile.FileName = metadataFile.Name;
                     }
+                }
+                catch (ArgumentException)
+                {
+                    // A malformed path opens the dialog as a missing file does; the box's
+                    // validation shows the error.
+                }
+                catch (NotSupportedException)
+                {
+                    // A colon in the middle of the path: as above.
                 }
                 catch (System.IO.IOException)
                 {
