@@ -436,9 +436,8 @@ namespace log4net.Appender
                     // Look-up transaction in table of IDs. If not present, register a new transaction.
                     tran = GetTransaction(tranName);
 
-                    // Uses whatever correlator was last stored under this key on this thread. It
-                    // is null if nothing has run yet.
-                    byte[] parentCorrelator = (byte[])ThreadContext.Properties["Tran.parentCorrelator"];
+                    // The parent is the enclosing transaction's correlator, null if none is open.
+                    byte[] parentCorrelator = GetEnclosingCorrelator();
                     byte[] currentCorrelator = null;
 
                     if (m_agentLoaded)
@@ -753,7 +752,7 @@ namespace log4net.Appender
                             break;
                     }
 
-                    parentCorrelator = (byte[]) ThreadContext.Properties["Tran.parentCorrelator"];
+                    parentCorrelator = GetEnclosingCorrelator();
 					byte[] eventCorrelator = null;
 					currentCorrelator = null;
 
@@ -906,6 +905,19 @@ namespace log4net.Appender
             return tran;
         }
         
+        /// <summary>
+        /// The current correlator of the open transaction whose handle is on top of this thread's
+        /// stack (Pop followed by Push reads it without changing the stack), or null when no
+        /// transaction is open.
+        /// </summary>
+        private static byte[] GetEnclosingCorrelator()
+        {
+            string enclosingHandle = ThreadContext.Stacks["Transactions"].Pop();
+            Transaction enclosing = (Transaction)ThreadContext.Properties[enclosingHandle];
+            ThreadContext.Stacks["Transactions"].Push(enclosingHandle);
+            return enclosing == null ? null : enclosing.currentCorrelator;
+        }
+
         /// <summary>
         /// Generate a transaction correlator for non-ARM GUID.
         /// For the spec., see ARM2.0 Base Specification section on correlator generation

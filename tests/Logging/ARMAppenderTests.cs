@@ -56,6 +56,29 @@ namespace Tests.Logging
         }
 
         [Fact]
+        public void NestedTransactionsHaveTheEnclosingOneAsParent()
+        {
+            ILog log = LogManager.GetLogger("arm");
+            // A thread of its own: the transaction stack and properties are the thread's.
+            var worker = new Thread(() =>
+            {
+                log.Info("START order");
+                log.Info("START line");
+                log.Info("END line successful");
+                log.Info("REPORT check successful 2500");
+                log.Info("END order successful");
+                log.Info("START next");
+            });
+            worker.Start();
+            worker.Join();
+
+            LoggingEvent[] events = memory.GetEvents();
+            Assert.Same(events[0].Properties["Tran.currentCorrelator"], events[1].Properties["Tran.parentCorrelator"]);
+            Assert.Same(events[0].Properties["Tran.currentCorrelator"], events[3].Properties["Tran.parentCorrelator"]);
+            Assert.Null(events[5].Properties["Tran.parentCorrelator"]);
+        }
+
+        [Fact]
         public void AMessageWithNoBlankIsStillForwarded()
         {
             LogManager.GetLogger("arm").Warn("checkpoint");
