@@ -382,18 +382,19 @@ namespace log4net.Appender
                     armbuffer.count = 1;
 
                     void* pArmbuffer = null;
+                    // The format list stays pinned until the agent has read it.
                     fixed (IntPtr* pFormatList = &(formatList[0]))
                     {
                         armbuffer.subbuffer_array_ptr = new IntPtr(pFormatList);
                         pArmbuffer = &armbuffer;
+
+                        IntPtr performanceMetrics = new IntPtr(pArmbuffer);
+
+                        // Reflection Invoke writes out and ref arguments back into the argument array.
+                        // For that reason the by-ref results below are read from the array, not from
+                        // the variables that were passed in.
+                        armRegisterApplication.Invoke(null, new object[] { m_appName, null, 0, performanceMetrics, m_appId });
                     }
-
-                    IntPtr performanceMetrics = new IntPtr(pArmbuffer);
-
-                    // Reflection Invoke writes out and ref arguments back into the argument array.
-                    // For that reason the by-ref results below are read from the array, not from
-                    // the variables that were passed in.
-                    armRegisterApplication.Invoke(null, new object[] { m_appName, null, 0, performanceMetrics, m_appId });
                     object[] tmp = new object[] { m_appId, m_groupName, null, 0, null, m_appHandle };
                     armStartApplication.Invoke(null, tmp);
                     // The last argument is the Int64& out parameter, which holds the application
