@@ -1099,8 +1099,8 @@ namespace log4net.Appender
         private MethodBuilder CreatePInvokeMethod(string entryPoint, Type[] parameterTypes )
         {
             // Every stub returns an int status from the agent. The callers in this class never
-            // read that return value. Strings are marshalled as ANSI, and the library is the one
-            // named by m_agent.
+            // read that return value. Strings are marshalled as UTF-16, the charset that the
+            // application registers with the agent, and the library is the one named by m_agent.
             return (dynamicMod.DefinePInvokeMethod(
                 entryPoint, 
                 m_agent,
@@ -1109,7 +1109,7 @@ namespace log4net.Appender
                 typeof (int), 
                 parameterTypes,
                 CallingConvention.Winapi,
-                CharSet.Ansi ));
+                CharSet.Unicode ));
         }
 
         /// <summary>
