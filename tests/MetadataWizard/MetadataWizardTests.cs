@@ -76,7 +76,13 @@ namespace Tests.MetadataWizard
         private void SaveProfile(string scope, string user, string password, string saveLoginBox)
         {
             GoTo(scope);
-            MetadataConfigControl control = Find<MetadataConfigControl>(Page, "m_ctrlMetadataConfig");
+            Fill(Find<MetadataConfigControl>(Page, "m_ctrlMetadataConfig"), user, password, saveLoginBox);
+            Click("m_finishButton");
+        }
+
+        /// <summary>Fills the control for the stand-in's metadata server, ticking the given save-login box.</summary>
+        private static void Fill(MetadataConfigControl control, string user, string password, string saveLoginBox)
+        {
             control.MachineName = "localhost";
             control.Port = 8561;
             control.AuthenticationDomain = "DefaultAuth";
@@ -86,7 +92,6 @@ namespace Tests.MetadataWizard
             {
                 Find<CheckBox>(control, saveLoginBox).Checked = true;
             }
-            Click("m_finishButton");
         }
 
         private static void AssertProfile(MetadataConfiguration loaded, string user)
@@ -133,12 +138,7 @@ namespace Tests.MetadataWizard
                 MetadataConfigControl control = new MetadataConfigControl();
                 form.Controls.Add(control);
                 form.Show();
-                control.MachineName = "localhost";
-                control.Port = 8561;
-                control.AuthenticationDomain = "DefaultAuth";
-                control.UserName = "demo";
-                control.SecurePassword = "Demo-Pw1".ConvertToSecureString();
-                Find<CheckBox>(control, "m_cbCurrentUser").Checked = true;
+                Fill(control, "demo", "Demo-Pw1", "m_cbCurrentUser");
 
                 Assert.True(control.SaveChanges());
             }
